@@ -1,0 +1,46 @@
+using UnityEngine;
+using GameNetcodeStuff;
+using ModelReplacement.AvatarBodyUpdater;
+
+namespace ModelReplacement {   
+    /// <summary>
+    /// Suit replacement for the "Daring Tact" suit registered in Plugin.Awake.
+    /// </summary>
+    public class DARINGTACT : BodyReplacementBase {
+        protected override GameObject LoadAssetsAndReturnModel() {
+            // Must match the bundle's asset name exactly, or LoadAsset returns null.
+            string assetName = "DaringTact";
+            return Assets.MainAssetBundle.LoadAsset<GameObject>(assetName);
+            
+        }
+
+        protected override void Start() {
+            base.Start();
+            // Passes this character's height, 158, after the base setup has run.
+            ModelReplacementManager.OverrideStart(
+                new Vector3(0f, 0f, 0f),
+                158f,
+                this.GetComponent<PlayerControllerB>().thisController
+            );
+        }
+
+        protected override void OnDeath() {
+            base.OnDeath();
+            // Head and tail bone paths under the dead body; they must match the model's hierarchy.
+            ModelReplacementManager.OverrideOnDeath(
+                replacementDeadBody.transform,
+                "1075 Daring Tact/1075 Daring Tact_arm/Position/Hip/UpBody_Ctrl/Waist/Spine/Chest/Neck/Head",
+                "1075 Daring Tact/1075 Daring Tact_arm/Position/Hip/Tail_Ctrl"
+            );
+        }
+
+        /// <summary>
+        /// Runs before base.OnDestroy, so the player controller is still reachable when the
+        /// override is undone.
+        /// </summary>
+        protected override void OnDestroy() {
+            ModelReplacementManager.OverrideOnDestroy(this.GetComponent<PlayerControllerB>().thisController);
+            base.OnDestroy();
+        }
+    }
+}

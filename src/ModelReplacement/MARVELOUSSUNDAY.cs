@@ -1,0 +1,43 @@
+using UnityEngine;
+using GameNetcodeStuff;
+using ModelReplacement.AvatarBodyUpdater;
+
+namespace ModelReplacement {   
+    /// <summary>
+    /// Suit replacement for the "Marvelous Sunday" suit registered in Plugin.Awake.
+    /// </summary>
+    public class MARVELOUSSUNDAY : BodyReplacementBase {
+        protected override GameObject LoadAssetsAndReturnModel() {
+            // Must match the bundle's asset name exactly, or LoadAsset returns null.
+            string assetName = "MarvelousSunday";
+            return Assets.MainAssetBundle.LoadAsset<GameObject>(assetName);
+            
+        }
+
+        protected override void Start() {
+            base.Start();
+            // Passes this character's height, 145, after base.Start, on the controller of the
+            // owning player.
+            ModelReplacementManager.OverrideStart(
+                new Vector3(0f, 0f, 0f),
+                145f,
+                this.GetComponent<PlayerControllerB>().thisController
+            );
+        }
+
+        protected override void OnDeath() {
+            base.OnDeath();
+            // Head and tail bone paths under the dead body; they must match the model's hierarchy.
+            ModelReplacementManager.OverrideOnDeath(
+                replacementDeadBody.transform,
+                "1055 Marvelous Sunday/1055 Marvelous Sunday_arm/Position/Hip/UpBody_Ctrl/Waist/Spine/Chest/Neck/Head",
+                "1055 Marvelous Sunday/1055 Marvelous Sunday_arm/Position/Hip/Tail_Ctrl"
+            );
+        }
+
+        protected override void OnDestroy() {
+            ModelReplacementManager.OverrideOnDestroy(this.GetComponent<PlayerControllerB>().thisController);
+            base.OnDestroy();
+        }
+    }
+}
