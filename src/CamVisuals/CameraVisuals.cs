@@ -34,7 +34,7 @@ public class CameraVisuals : BaseUnityPlugin
     {
         if (Instance == null)
             Instance = this;
-        harmony.PatchAll(typeof(CameraVisuals));
+        harmony.CreateClassProcessor(typeof(CameraVisuals)).Patch();
     }
 
     public static void UpdateCurrCameraLocalScale(float modelHeight)

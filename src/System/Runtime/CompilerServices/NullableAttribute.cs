@@ -12,6 +12,7 @@ namespace System.Runtime.CompilerServices
                     Inherited = false)]
     internal sealed partial class NullableAttribute : Attribute
     {
+        public readonly byte[] NullableFlags;
         /// <summary>
         /// A single flag covers the whole type: 0 oblivious, 1 not null, 2 nullable.
         /// </summary>

@@ -10,6 +10,7 @@ namespace System.Runtime.CompilerServices
                     Inherited = false)]
     internal sealed partial class NullableContextAttribute : Attribute
     {
+        public readonly byte Flag;
         /// <summary>
         /// The default nullability flag for members in this scope; members that differ carry their
         /// own NullableAttribute.
