@@ -591,4 +591,1830 @@ namespace ModelReplacement
             base.OnDestroy();
         }
     }
+
+    public class KITASANBLACK : BodyReplacementBase {
+        string model_name = "KitasanBlack";
+
+        protected override GameObject LoadAssetsAndReturnModel() {
+            return Assets.MainAssetBundle.LoadAsset<GameObject>(this.model_name);
+        }
+
+        protected override void Start() {
+            base.Start();
+            ModelReplacementManager.OverrideStart(new Vector3(0,0,0),172f, this.GetComponent<PlayerControllerB>().thisController);
+        }
+
+        protected override void OnDeath() {
+            base.OnDeath();
+            ModelReplacementManager.OverrideOnDeath(replacementDeadBody.transform, "pfb_bdy1068_00/Position/Hip/UpBody_Ctrl/Waist/Spine/Chest/Neck/Head", "pfb_bdy1068_00/Position/Hip");
+        }
+        protected override void OnDestroy(){
+            ModelReplacementManager.OverrideOnDestroy(this.GetComponent<PlayerControllerB>().thisController);
+            base.OnDestroy();
+        }
+    }
+
+    public class MATIKANETANNHAUSER : BodyReplacementBase {
+        string model_name = "Matikanetannhauser";
+
+        protected override GameObject LoadAssetsAndReturnModel() {
+            return Assets.MainAssetBundle.LoadAsset<GameObject>(this.model_name);
+        }
+
+        protected override void Start() {
+            base.Start();
+            ModelReplacementManager.OverrideStart(new Vector3(0,0,0),152f, this.GetComponent<PlayerControllerB>().thisController);
+        }
+
+        protected override void OnDeath() {
+            base.OnDeath();
+            ModelReplacementManager.OverrideOnDeath(replacementDeadBody.transform, "pfb_bdy1062_00/Position/Hip/UpBody_Ctrl/Waist/Spine/Chest/Neck/Head", "pfb_bdy1062_00/Position/Hip");
+        }
+        protected override void OnDestroy(){
+            ModelReplacementManager.OverrideOnDestroy(this.GetComponent<PlayerControllerB>().thisController);
+            base.OnDestroy();
+        }
+    }
+
+    public class MEISHODOTO : BodyReplacementBase {
+        string model_name = "MeishoDoto";
+
+        protected override GameObject LoadAssetsAndReturnModel() {
+            return Assets.MainAssetBundle.LoadAsset<GameObject>(this.model_name);
+        }
+
+        protected override void Start() {
+            base.Start();
+            ModelReplacementManager.OverrideStart(new Vector3(0,0,0),161f, this.GetComponent<PlayerControllerB>().thisController);
+        }
+
+        protected override void OnDeath() {
+            base.OnDeath();
+            ModelReplacementManager.OverrideOnDeath(replacementDeadBody.transform, "pfb_bdy1058_00/Position/Hip/UpBody_Ctrl/Waist/Spine/Chest/Neck/Head", "pfb_bdy1058_00/Position/Hip");
+        }
+        protected override void OnDestroy(){
+            ModelReplacementManager.OverrideOnDestroy(this.GetComponent<PlayerControllerB>().thisController);
+            base.OnDestroy();
+        }
+    }
+
+    public class AGNESDIGITAL : BodyReplacementBase {
+        string model_name = "AgnesDigital";
+
+        protected override GameObject LoadAssetsAndReturnModel() {
+            return Assets.MainAssetBundle.LoadAsset<GameObject>(this.model_name);
+        }
+
+        protected override void Start() {
+            base.Start();
+            ModelReplacementManager.OverrideStart(new Vector3(0,0,0),144f, this.GetComponent<PlayerControllerB>().thisController);
+        }
+
+        protected override void OnDeath() {
+            base.OnDeath();
+            ModelReplacementManager.OverrideOnDeath(replacementDeadBody.transform, "pfb_bdy1019_00/Position/Hip/UpBody_Ctrl/Waist/Spine/Chest/Neck/Head", "pfb_bdy1019_00/Position/Hip");
+        }
+        protected override void OnDestroy(){
+            ModelReplacementManager.OverrideOnDestroy(this.GetComponent<PlayerControllerB>().thisController);
+            base.OnDestroy();
+        }
+    }
+
+    public class TAMAMOCROSS : BodyReplacementBase {
+        string model_name = "TamamoCross";
+
+        protected override GameObject LoadAssetsAndReturnModel() {
+            return Assets.MainAssetBundle.LoadAsset<GameObject>(this.model_name);
+        }
+
+        protected override void Start() {
+            base.Start();
+            ModelReplacementManager.OverrideStart(new Vector3(0,0,0),140f, this.GetComponent<PlayerControllerB>().thisController);
+        }
+
+        protected override void OnDeath() {
+            base.OnDeath();
+            ModelReplacementManager.OverrideOnDeath(replacementDeadBody.transform, "pfb_bdy1021_00/Position/Hip/UpBody_Ctrl/Waist/Spine/Chest/Neck/Head", "pfb_bdy1021_00/Position/Hip");
+        }
+        protected override void OnDestroy(){
+            ModelReplacementManager.OverrideOnDestroy(this.GetComponent<PlayerControllerB>().thisController);
+            base.OnDestroy();
+        }
+    }
+
+    public class SATONODIAMOND : BodyReplacementBase {
+        string model_name = "SatonoDiamond";
+
+        protected override GameObject LoadAssetsAndReturnModel() {
+            return Assets.MainAssetBundle.LoadAsset<GameObject>(this.model_name);
+        }
+
+        protected override void Start() {
+            base.Start();
+            ModelReplacementManager.OverrideStart(new Vector3(0,0,0),157f, this.GetComponent<PlayerControllerB>().thisController);
+        }
+
+        protected override void OnDeath() {
+            base.OnDeath();
+            ModelReplacementManager.OverrideOnDeath(replacementDeadBody.transform, "pfb_bdy1067_00/Position/Hip/UpBody_Ctrl/Waist/Spine/Chest/Neck/Head", "pfb_bdy1067_00/Position/Hip");
+        }
+        protected override void OnDestroy(){
+            ModelReplacementManager.OverrideOnDestroy(this.GetComponent<PlayerControllerB>().thisController);
+            base.OnDestroy();
+        }
+    }
+
+    public class GOLDCITY : BodyReplacementBase {
+        string model_name = "GoldCity";
+
+        protected override GameObject LoadAssetsAndReturnModel() {
+            return Assets.MainAssetBundle.LoadAsset<GameObject>(this.model_name);
+        }
+
+        protected override void Start() {
+            base.Start();
+            ModelReplacementManager.OverrideStart(new Vector3(0,0,0),163f, this.GetComponent<PlayerControllerB>().thisController);
+        }
+
+        protected override void OnDeath() {
+            base.OnDeath();
+            ModelReplacementManager.OverrideOnDeath(replacementDeadBody.transform, "pfb_bdy1040_00/Position/Hip/UpBody_Ctrl/Waist/Spine/Chest/Neck/Head", "pfb_bdy1040_00/Position/Hip");
+        }
+        protected override void OnDestroy(){
+            ModelReplacementManager.OverrideOnDestroy(this.GetComponent<PlayerControllerB>().thisController);
+            base.OnDestroy();
+        }
+    }
+
+    public class ADMIREVEGA : BodyReplacementBase {
+        string model_name = "AdmireVega";
+
+        protected override GameObject LoadAssetsAndReturnModel() {
+            return Assets.MainAssetBundle.LoadAsset<GameObject>(this.model_name);
+        }
+
+        protected override void Start() {
+            base.Start();
+            ModelReplacementManager.OverrideStart(new Vector3(0,0,0),157f, this.GetComponent<PlayerControllerB>().thisController);
+        }
+
+        protected override void OnDeath() {
+            base.OnDeath();
+            ModelReplacementManager.OverrideOnDeath(replacementDeadBody.transform, "pfb_bdy1033_00/Position/Hip/UpBody_Ctrl/Waist/Spine/Chest/Neck/Head", "pfb_bdy1033_00/Position/Hip");
+        }
+        protected override void OnDestroy(){
+            ModelReplacementManager.OverrideOnDestroy(this.GetComponent<PlayerControllerB>().thisController);
+            base.OnDestroy();
+        }
+    }
+
+    public class MARUZENSKY : BodyReplacementBase {
+        string model_name = "Maruzensky";
+
+        protected override GameObject LoadAssetsAndReturnModel() {
+            return Assets.MainAssetBundle.LoadAsset<GameObject>(this.model_name);
+        }
+
+        protected override void Start() {
+            base.Start();
+            ModelReplacementManager.OverrideStart(new Vector3(0,0,0),163f, this.GetComponent<PlayerControllerB>().thisController);
+        }
+
+        protected override void OnDeath() {
+            base.OnDeath();
+            ModelReplacementManager.OverrideOnDeath(replacementDeadBody.transform, "pfb_bdy1004_00/Position/Hip/UpBody_Ctrl/Waist/Spine/Chest/Neck/Head", "pfb_bdy1004_00/Position/Hip");
+        }
+        protected override void OnDestroy(){
+            ModelReplacementManager.OverrideOnDestroy(this.GetComponent<PlayerControllerB>().thisController);
+            base.OnDestroy();
+        }
+    }
+
+    public class NAKAYAMAFESTA : BodyReplacementBase {
+        string model_name = "NakayamaFesta";
+
+        protected override GameObject LoadAssetsAndReturnModel() {
+            return Assets.MainAssetBundle.LoadAsset<GameObject>(this.model_name);
+        }
+
+        protected override void Start() {
+            base.Start();
+            ModelReplacementManager.OverrideStart(new Vector3(0,0,0),162f, this.GetComponent<PlayerControllerB>().thisController);
+        }
+
+        protected override void OnDeath() {
+            base.OnDeath();
+            ModelReplacementManager.OverrideOnDeath(replacementDeadBody.transform, "pfb_bdy1049_00/Position/Hip/UpBody_Ctrl/Waist/Spine/Chest/Neck/Head", "pfb_bdy1049_00/Position/Hip");
+        }
+        protected override void OnDestroy(){
+            ModelReplacementManager.OverrideOnDestroy(this.GetComponent<PlayerControllerB>().thisController);
+            base.OnDestroy();
+        }
+    }
+
+    public class ORFEVRE : BodyReplacementBase {
+        string model_name = "Orfevre";
+
+        protected override GameObject LoadAssetsAndReturnModel() {
+            return Assets.MainAssetBundle.LoadAsset<GameObject>(this.model_name);
+        }
+
+        protected override void Start() {
+            base.Start();
+            ModelReplacementManager.OverrideStart(new Vector3(0,0,0),150f, this.GetComponent<PlayerControllerB>().thisController);
+        }
+
+        protected override void OnDeath() {
+            base.OnDeath();
+            ModelReplacementManager.OverrideOnDeath(replacementDeadBody.transform, "pfb_bdy1121_00/Position/Hip/UpBody_Ctrl/Waist/Spine/Chest/Neck/Head", "pfb_bdy1121_00/Position/Hip");
+        }
+        protected override void OnDestroy(){
+            ModelReplacementManager.OverrideOnDestroy(this.GetComponent<PlayerControllerB>().thisController);
+            base.OnDestroy();
+        }
+    }
+
+    public class STAYGOLD : BodyReplacementBase {
+        string model_name = "StayGold";
+
+        protected override GameObject LoadAssetsAndReturnModel() {
+            return Assets.MainAssetBundle.LoadAsset<GameObject>(this.model_name);
+        }
+
+        protected override void Start() {
+            base.Start();
+            ModelReplacementManager.OverrideStart(new Vector3(0,0,0),157f, this.GetComponent<PlayerControllerB>().thisController);
+        }
+
+        protected override void OnDeath() {
+            base.OnDeath();
+            ModelReplacementManager.OverrideOnDeath(replacementDeadBody.transform, "pfb_bdy1099_00/Position/Hip/UpBody_Ctrl/Waist/Spine/Chest/Neck/Head", "pfb_bdy1099_00/Position/Hip");
+        }
+        protected override void OnDestroy(){
+            ModelReplacementManager.OverrideOnDestroy(this.GetComponent<PlayerControllerB>().thisController);
+            base.OnDestroy();
+        }
+    }
+
+    public class CALSTONELIGHTO : BodyReplacementBase {
+        string model_name = "CalstoneLightO";
+
+        protected override GameObject LoadAssetsAndReturnModel() {
+            return Assets.MainAssetBundle.LoadAsset<GameObject>(this.model_name);
+        }
+
+        protected override void Start() {
+            base.Start();
+            ModelReplacementManager.OverrideStart(new Vector3(0,0,0),147f, this.GetComponent<PlayerControllerB>().thisController);
+        }
+
+        protected override void OnDeath() {
+            base.OnDeath();
+            ModelReplacementManager.OverrideOnDeath(replacementDeadBody.transform, "pfb_bdy1103_00/Position/Hip/UpBody_Ctrl/Waist/Spine/Chest/Neck/Head", "pfb_bdy1103_00/Position/Hip");
+        }
+        protected override void OnDestroy(){
+            ModelReplacementManager.OverrideOnDestroy(this.GetComponent<PlayerControllerB>().thisController);
+            base.OnDestroy();
+        }
+    }
+
+    public class DREAMJOURNEY : BodyReplacementBase {
+        string model_name = "DreamJourney";
+
+        protected override GameObject LoadAssetsAndReturnModel() {
+            return Assets.MainAssetBundle.LoadAsset<GameObject>(this.model_name);
+        }
+
+        protected override void Start() {
+            base.Start();
+            ModelReplacementManager.OverrideStart(new Vector3(0,0,0),147f, this.GetComponent<PlayerControllerB>().thisController);
+        }
+
+        protected override void OnDeath() {
+            base.OnDeath();
+            ModelReplacementManager.OverrideOnDeath(replacementDeadBody.transform, "pfb_bdy1123_00/Position/Hip/UpBody_Ctrl/Waist/Spine/Chest/Neck/Head", "pfb_bdy1123_00/Position/Hip");
+        }
+        protected override void OnDestroy(){
+            ModelReplacementManager.OverrideOnDestroy(this.GetComponent<PlayerControllerB>().thisController);
+            base.OnDestroy();
+        }
+    }
+
+    public class FENOMENO : BodyReplacementBase {
+        string model_name = "Fenomeno";
+
+        protected override GameObject LoadAssetsAndReturnModel() {
+            return Assets.MainAssetBundle.LoadAsset<GameObject>(this.model_name);
+        }
+
+        protected override void Start() {
+            base.Start();
+            ModelReplacementManager.OverrideStart(new Vector3(0,0,0),168f, this.GetComponent<PlayerControllerB>().thisController);
+        }
+
+        protected override void OnDeath() {
+            base.OnDeath();
+            ModelReplacementManager.OverrideOnDeath(replacementDeadBody.transform, "pfb_bdy1124_00/Position/Hip/UpBody_Ctrl/Waist/Spine/Chest/Neck/Head", "pfb_bdy1124_00/Position/Hip");
+        }
+        protected override void OnDestroy(){
+            ModelReplacementManager.OverrideOnDestroy(this.GetComponent<PlayerControllerB>().thisController);
+            base.OnDestroy();
+        }
+    }
+
+    public class GENTILDONNA : BodyReplacementBase {
+        string model_name = "Gentildonna";
+
+        protected override GameObject LoadAssetsAndReturnModel() {
+            return Assets.MainAssetBundle.LoadAsset<GameObject>(this.model_name);
+        }
+
+        protected override void Start() {
+            base.Start();
+            ModelReplacementManager.OverrideStart(new Vector3(0,0,0),167f, this.GetComponent<PlayerControllerB>().thisController);
+        }
+
+        protected override void OnDeath() {
+            base.OnDeath();
+            ModelReplacementManager.OverrideOnDeath(replacementDeadBody.transform, "pfb_bdy1122_00/Position/Hip/UpBody_Ctrl/Waist/Spine/Chest/Neck/Head", "pfb_bdy1122_00/Position/Hip");
+        }
+        protected override void OnDestroy(){
+            ModelReplacementManager.OverrideOnDestroy(this.GetComponent<PlayerControllerB>().thisController);
+            base.OnDestroy();
+        }
+    }
+
+    public class TANINOGIMLET : BodyReplacementBase {
+        string model_name = "TaninoGimlet";
+
+        protected override GameObject LoadAssetsAndReturnModel() {
+            return Assets.MainAssetBundle.LoadAsset<GameObject>(this.model_name);
+        }
+
+        protected override void Start() {
+            base.Start();
+            ModelReplacementManager.OverrideStart(new Vector3(0,0,0),166f, this.GetComponent<PlayerControllerB>().thisController);
+        }
+
+        protected override void OnDeath() {
+            base.OnDeath();
+            ModelReplacementManager.OverrideOnDeath(replacementDeadBody.transform, "pfb_bdy1084_00/Position/Hip/UpBody_Ctrl/Waist/Spine/Chest/Neck/Head", "pfb_bdy1084_00/Position/Hip");
+        }
+        protected override void OnDestroy(){
+            ModelReplacementManager.OverrideOnDestroy(this.GetComponent<PlayerControllerB>().thisController);
+            base.OnDestroy();
+        }
+    }
+
+    public class SYMBOLIKRISS : BodyReplacementBase {
+        string model_name = "SymboliKrisS";
+
+        protected override GameObject LoadAssetsAndReturnModel() {
+            return Assets.MainAssetBundle.LoadAsset<GameObject>(this.model_name);
+        }
+
+        protected override void Start() {
+            base.Start();
+            ModelReplacementManager.OverrideStart(new Vector3(0,0,0),171f, this.GetComponent<PlayerControllerB>().thisController);
+        }
+
+        protected override void OnDeath() {
+            base.OnDeath();
+            ModelReplacementManager.OverrideOnDeath(replacementDeadBody.transform, "pfb_bdy1083_00/Position/Hip/UpBody_Ctrl/Waist/Spine/Chest/Neck/Head", "pfb_bdy1083_00/Position/Hip");
+        }
+        protected override void OnDestroy(){
+            ModelReplacementManager.OverrideOnDestroy(this.GetComponent<PlayerControllerB>().thisController);
+            base.OnDestroy();
+        }
+    }
+
+    public class GRASSWONDER : BodyReplacementBase {
+        string model_name = "GrassWonder";
+
+        protected override GameObject LoadAssetsAndReturnModel() {
+            return Assets.MainAssetBundle.LoadAsset<GameObject>(this.model_name);
+        }
+
+        protected override void Start() {
+            base.Start();
+            ModelReplacementManager.OverrideStart(new Vector3(0,0,0),158f, this.GetComponent<PlayerControllerB>().thisController);
+        }
+
+        protected override void OnDeath() {
+            base.OnDeath();
+            ModelReplacementManager.OverrideOnDeath(replacementDeadBody.transform, "pfb_bdy1011_00/Position/Hip/UpBody_Ctrl/Waist/Spine/Chest/Neck/Head", "pfb_bdy1011_00/Position/Hip");
+        }
+        protected override void OnDestroy(){
+            ModelReplacementManager.OverrideOnDestroy(this.GetComponent<PlayerControllerB>().thisController);
+            base.OnDestroy();
+        }
+    }
+
+    public class ELCONDORPASA : BodyReplacementBase {
+        string model_name = "ElCondorPasa";
+
+        protected override GameObject LoadAssetsAndReturnModel() {
+            return Assets.MainAssetBundle.LoadAsset<GameObject>(this.model_name);
+        }
+
+        protected override void Start() {
+            base.Start();
+            ModelReplacementManager.OverrideStart(new Vector3(0,0,0),157f, this.GetComponent<PlayerControllerB>().thisController);
+        }
+
+        protected override void OnDeath() {
+            base.OnDeath();
+            ModelReplacementManager.OverrideOnDeath(replacementDeadBody.transform, "pfb_bdy1014_00/Position/Hip/UpBody_Ctrl/Waist/Spine/Chest/Neck/Head", "pfb_bdy1014_00/Position/Hip");
+        }
+        protected override void OnDestroy(){
+            ModelReplacementManager.OverrideOnDestroy(this.GetComponent<PlayerControllerB>().thisController);
+            base.OnDestroy();
+        }
+    }
+
+    public class NICENATURE : BodyReplacementBase {
+        string model_name = "NiceNature";
+
+        protected override GameObject LoadAssetsAndReturnModel() {
+            return Assets.MainAssetBundle.LoadAsset<GameObject>(this.model_name);
+        }
+
+        protected override void Start() {
+            base.Start();
+            ModelReplacementManager.OverrideStart(new Vector3(0,0,0),155f, this.GetComponent<PlayerControllerB>().thisController);
+        }
+
+        protected override void OnDeath() {
+            base.OnDeath();
+            ModelReplacementManager.OverrideOnDeath(replacementDeadBody.transform, "pfb_bdy1060_00/Position/Hip/UpBody_Ctrl/Waist/Spine/Chest/Neck/Head", "pfb_bdy1060_00/Position/Hip");
+        }
+        protected override void OnDestroy(){
+            ModelReplacementManager.OverrideOnDestroy(this.GetComponent<PlayerControllerB>().thisController);
+            base.OnDestroy();
+        }
+    }
+
+    public class TWINTURBO : BodyReplacementBase {
+        string model_name = "TwinTurbo";
+
+        protected override GameObject LoadAssetsAndReturnModel() {
+            return Assets.MainAssetBundle.LoadAsset<GameObject>(this.model_name);
+        }
+
+        protected override void Start() {
+            base.Start();
+            ModelReplacementManager.OverrideStart(new Vector3(0,0,0),140f, this.GetComponent<PlayerControllerB>().thisController);
+        }
+
+        protected override void OnDeath() {
+            base.OnDeath();
+            ModelReplacementManager.OverrideOnDeath(replacementDeadBody.transform, "pfb_bdy1066_00/Position/Hip/UpBody_Ctrl/Waist/Spine/Chest/Neck/Head", "pfb_bdy1066_00/Position/Hip");
+        }
+        protected override void OnDestroy(){
+            ModelReplacementManager.OverrideOnDestroy(this.GetComponent<PlayerControllerB>().thisController);
+            base.OnDestroy();
+        }
+    }
+
+    public class MANHATTANCAFE : BodyReplacementBase {
+        string model_name = "ManhattanCafe";
+
+        protected override GameObject LoadAssetsAndReturnModel() {
+            return Assets.MainAssetBundle.LoadAsset<GameObject>(this.model_name);
+        }
+
+        protected override void Start() {
+            base.Start();
+            ModelReplacementManager.OverrideStart(new Vector3(0,0,0),158f, this.GetComponent<PlayerControllerB>().thisController);
+        }
+
+        protected override void OnDeath() {
+            base.OnDeath();
+            ModelReplacementManager.OverrideOnDeath(replacementDeadBody.transform, "pfb_bdy1025_00/Position/Hip/UpBody_Ctrl/Waist/Spine/Chest/Neck/Head", "pfb_bdy1025_00/Position/Hip");
+        }
+        protected override void OnDestroy(){
+            ModelReplacementManager.OverrideOnDestroy(this.GetComponent<PlayerControllerB>().thisController);
+            base.OnDestroy();
+        }
+    }
+
+    public class ASTONMACHAN : BodyReplacementBase {
+        string model_name = "AstonMachan";
+
+        protected override GameObject LoadAssetsAndReturnModel() {
+            return Assets.MainAssetBundle.LoadAsset<GameObject>(this.model_name);
+        }
+
+        protected override void Start() {
+            base.Start();
+            ModelReplacementManager.OverrideStart(new Vector3(0,0,0),148f, this.GetComponent<PlayerControllerB>().thisController);
+        }
+
+        protected override void OnDeath() {
+            base.OnDeath();
+            ModelReplacementManager.OverrideOnDeath(replacementDeadBody.transform, "pfb_bdy1087_00/Position/Hip/UpBody_Ctrl/Waist/Spine/Chest/Neck/Head", "pfb_bdy1087_00/Position/Hip");
+        }
+        protected override void OnDestroy(){
+            ModelReplacementManager.OverrideOnDestroy(this.GetComponent<PlayerControllerB>().thisController);
+            base.OnDestroy();
+        }
+    }
+
+    public class EISHINFLASH : BodyReplacementBase {
+        string model_name = "EishinFlash";
+
+        protected override GameObject LoadAssetsAndReturnModel() {
+            return Assets.MainAssetBundle.LoadAsset<GameObject>(this.model_name);
+        }
+
+        protected override void Start() {
+            base.Start();
+            ModelReplacementManager.OverrideStart(new Vector3(0,0,0),163f, this.GetComponent<PlayerControllerB>().thisController);
+        }
+
+        protected override void OnDeath() {
+            base.OnDeath();
+            ModelReplacementManager.OverrideOnDeath(replacementDeadBody.transform, "pfb_bdy1037_00/Position/Hip/UpBody_Ctrl/Waist/Spine/Chest/Neck/Head", "pfb_bdy1037_00/Position/Hip");
+        }
+        protected override void OnDestroy(){
+            ModelReplacementManager.OverrideOnDestroy(this.GetComponent<PlayerControllerB>().thisController);
+            base.OnDestroy();
+        }
+    }
+
+    public class SUPERCREEK : BodyReplacementBase {
+        string model_name = "SuperCreek";
+
+        protected override GameObject LoadAssetsAndReturnModel() {
+            return Assets.MainAssetBundle.LoadAsset<GameObject>(this.model_name);
+        }
+
+        protected override void Start() {
+            base.Start();
+            ModelReplacementManager.OverrideStart(new Vector3(0,0,0),171f, this.GetComponent<PlayerControllerB>().thisController);
+        }
+
+        protected override void OnDeath() {
+            base.OnDeath();
+            ModelReplacementManager.OverrideOnDeath(replacementDeadBody.transform, "pfb_bdy1045_00/Position/Hip/UpBody_Ctrl/Waist/Spine/Chest/Neck/Head", "pfb_bdy1045_00/Position/Hip");
+        }
+        protected override void OnDestroy(){
+            ModelReplacementManager.OverrideOnDestroy(this.GetComponent<PlayerControllerB>().thisController);
+            base.OnDestroy();
+        }
+    }
+
+    public class ALMONDEYE : BodyReplacementBase {
+        string model_name = "AlmondEye";
+
+        protected override GameObject LoadAssetsAndReturnModel() {
+            return Assets.MainAssetBundle.LoadAsset<GameObject>(this.model_name);
+        }
+
+        protected override void Start() {
+            base.Start();
+            ModelReplacementManager.OverrideStart(new Vector3(0,0,0),160f, this.GetComponent<PlayerControllerB>().thisController);
+        }
+
+        protected override void OnDeath() {
+            base.OnDeath();
+            ModelReplacementManager.OverrideOnDeath(replacementDeadBody.transform, "pfb_bdy1113_00/Position/Hip/UpBody_Ctrl/Waist/Spine/Chest/Neck/Head", "pfb_bdy1113_00/Position/Hip");
+        }
+        protected override void OnDestroy(){
+            ModelReplacementManager.OverrideOnDestroy(this.GetComponent<PlayerControllerB>().thisController);
+            base.OnDestroy();
+        }
+    }
+
+    public class DANTSUFLAME : BodyReplacementBase {
+        string model_name = "DantsuFlame";
+
+        protected override GameObject LoadAssetsAndReturnModel() {
+            return Assets.MainAssetBundle.LoadAsset<GameObject>(this.model_name);
+        }
+
+        protected override void Start() {
+            base.Start();
+            ModelReplacementManager.OverrideStart(new Vector3(0,0,0),162f, this.GetComponent<PlayerControllerB>().thisController);
+        }
+
+        protected override void OnDeath() {
+            base.OnDeath();
+            ModelReplacementManager.OverrideOnDeath(replacementDeadBody.transform, "pfb_bdy1092_00/Position/Hip/UpBody_Ctrl/Waist/Spine/Chest/Neck/Head", "pfb_bdy1092_00/Position/Hip");
+        }
+        protected override void OnDestroy(){
+            ModelReplacementManager.OverrideOnDestroy(this.GetComponent<PlayerControllerB>().thisController);
+            base.OnDestroy();
+        }
+    }
+
+    public class JUNGLEPOCKET : BodyReplacementBase {
+        string model_name = "JunglePocket";
+
+        protected override GameObject LoadAssetsAndReturnModel() {
+            return Assets.MainAssetBundle.LoadAsset<GameObject>(this.model_name);
+        }
+
+        protected override void Start() {
+            base.Start();
+            ModelReplacementManager.OverrideStart(new Vector3(0,0,0),159f, this.GetComponent<PlayerControllerB>().thisController);
+        }
+
+        protected override void OnDeath() {
+            base.OnDeath();
+            ModelReplacementManager.OverrideOnDeath(replacementDeadBody.transform, "pfb_bdy1094_00/Position/Hip/UpBody_Ctrl/Waist/Spine/Chest/Neck/Head", "pfb_bdy1094_00/Position/Hip");
+        }
+        protected override void OnDestroy(){
+            ModelReplacementManager.OverrideOnDestroy(this.GetComponent<PlayerControllerB>().thisController);
+            base.OnDestroy();
+        }
+    }
+
+    public class KATSURAGIACE : BodyReplacementBase {
+        string model_name = "KatsuragiAce";
+
+        protected override GameObject LoadAssetsAndReturnModel() {
+            return Assets.MainAssetBundle.LoadAsset<GameObject>(this.model_name);
+        }
+
+        protected override void Start() {
+            base.Start();
+            ModelReplacementManager.OverrideStart(new Vector3(0,0,0),160f, this.GetComponent<PlayerControllerB>().thisController);
+        }
+
+        protected override void OnDeath() {
+            base.OnDeath();
+            ModelReplacementManager.OverrideOnDeath(replacementDeadBody.transform, "pfb_bdy1079_00/Position/Hip/UpBody_Ctrl/Waist/Spine/Chest/Neck/Head", "pfb_bdy1079_00/Position/Hip");
+        }
+        protected override void OnDestroy(){
+            ModelReplacementManager.OverrideOnDestroy(this.GetComponent<PlayerControllerB>().thisController);
+            base.OnDestroy();
+        }
+    }
+
+    public class KAWAKAMIPRINCESS : BodyReplacementBase {
+        string model_name = "KawakamiPrincess";
+
+        protected override GameObject LoadAssetsAndReturnModel() {
+            return Assets.MainAssetBundle.LoadAsset<GameObject>(this.model_name);
+        }
+
+        protected override void Start() {
+            base.Start();
+            ModelReplacementManager.OverrideStart(new Vector3(0,0,0),146f, this.GetComponent<PlayerControllerB>().thisController);
+        }
+
+        protected override void OnDeath() {
+            base.OnDeath();
+            ModelReplacementManager.OverrideOnDeath(replacementDeadBody.transform, "pfb_bdy1039_00/Position/Hip/UpBody_Ctrl/Waist/Spine/Chest/Neck/Head", "pfb_bdy1039_00/Position/Hip");
+        }
+        protected override void OnDestroy(){
+            ModelReplacementManager.OverrideOnDestroy(this.GetComponent<PlayerControllerB>().thisController);
+            base.OnDestroy();
+        }
+    }
+
+    public class NARITATOPROAD : BodyReplacementBase {
+        string model_name = "NaritaTopRoad";
+
+        protected override GameObject LoadAssetsAndReturnModel() {
+            return Assets.MainAssetBundle.LoadAsset<GameObject>(this.model_name);
+        }
+
+        protected override void Start() {
+            base.Start();
+            ModelReplacementManager.OverrideStart(new Vector3(0,0,0),158f, this.GetComponent<PlayerControllerB>().thisController);
+        }
+
+        protected override void OnDeath() {
+            base.OnDeath();
+            ModelReplacementManager.OverrideOnDeath(replacementDeadBody.transform, "pfb_bdy1077_00/Position/Hip/UpBody_Ctrl/Waist/Spine/Chest/Neck/Head", "pfb_bdy1077_00/Position/Hip");
+        }
+        protected override void OnDestroy(){
+            ModelReplacementManager.OverrideOnDestroy(this.GetComponent<PlayerControllerB>().thisController);
+            base.OnDestroy();
+        }
+    }
+
+    public class SIRIUSSYMBOLI : BodyReplacementBase {
+        string model_name = "SiriusSymboli";
+
+        protected override GameObject LoadAssetsAndReturnModel() {
+            return Assets.MainAssetBundle.LoadAsset<GameObject>(this.model_name);
+        }
+
+        protected override void Start() {
+            base.Start();
+            ModelReplacementManager.OverrideStart(new Vector3(0,0,0),167f, this.GetComponent<PlayerControllerB>().thisController);
+        }
+
+        protected override void OnDeath() {
+            base.OnDeath();
+            ModelReplacementManager.OverrideOnDeath(replacementDeadBody.transform, "pfb_bdy1070_00/Position/Hip/UpBody_Ctrl/Waist/Spine/Chest/Neck/Head", "pfb_bdy1070_00/Position/Hip");
+        }
+        protected override void OnDestroy(){
+            ModelReplacementManager.OverrideOnDestroy(this.GetComponent<PlayerControllerB>().thisController);
+            base.OnDestroy();
+        }
+    }
+
+    public class HOKKOTARUMAE : BodyReplacementBase {
+        string model_name = "HokkoTarumae";
+
+        protected override GameObject LoadAssetsAndReturnModel() {
+            return Assets.MainAssetBundle.LoadAsset<GameObject>(this.model_name);
+        }
+
+        protected override void Start() {
+            base.Start();
+            ModelReplacementManager.OverrideStart(new Vector3(0,0,0),155f, this.GetComponent<PlayerControllerB>().thisController);
+        }
+
+        protected override void OnDeath() {
+            base.OnDeath();
+            ModelReplacementManager.OverrideOnDeath(replacementDeadBody.transform, "pfb_bdy1082_00/Position/Hip/UpBody_Ctrl/Waist/Spine/Chest/Neck/Head", "pfb_bdy1082_00/Position/Hip");
+        }
+        protected override void OnDestroy(){
+            ModelReplacementManager.OverrideOnDestroy(this.GetComponent<PlayerControllerB>().thisController);
+            base.OnDestroy();
+        }
+    }
+
+    public class INESFUJIN : BodyReplacementBase {
+        string model_name = "InesFujin";
+
+        protected override GameObject LoadAssetsAndReturnModel() {
+            return Assets.MainAssetBundle.LoadAsset<GameObject>(this.model_name);
+        }
+
+        protected override void Start() {
+            base.Start();
+            ModelReplacementManager.OverrideStart(new Vector3(0,0,0),157f, this.GetComponent<PlayerControllerB>().thisController);
+        }
+
+        protected override void OnDeath() {
+            base.OnDeath();
+            ModelReplacementManager.OverrideOnDeath(replacementDeadBody.transform, "pfb_bdy1031_00/Position/Hip/UpBody_Ctrl/Waist/Spine/Chest/Neck/Head", "pfb_bdy1031_00/Position/Hip");
+        }
+        protected override void OnDestroy(){
+            ModelReplacementManager.OverrideOnDestroy(this.GetComponent<PlayerControllerB>().thisController);
+            base.OnDestroy();
+        }
+    }
+
+    public class MATIKANEFUKUKITARU : BodyReplacementBase {
+        string model_name = "Matikanefukukitaru";
+
+        protected override GameObject LoadAssetsAndReturnModel() {
+            return Assets.MainAssetBundle.LoadAsset<GameObject>(this.model_name);
+        }
+
+        protected override void Start() {
+            base.Start();
+            ModelReplacementManager.OverrideStart(new Vector3(0,0,0),157f, this.GetComponent<PlayerControllerB>().thisController);
+        }
+
+        protected override void OnDeath() {
+            base.OnDeath();
+            ModelReplacementManager.OverrideOnDeath(replacementDeadBody.transform, "pfb_bdy1056_00/Position/Hip/UpBody_Ctrl/Waist/Spine/Chest/Neck/Head", "pfb_bdy1056_00/Position/Hip");
+        }
+        protected override void OnDestroy(){
+            ModelReplacementManager.OverrideOnDestroy(this.GetComponent<PlayerControllerB>().thisController);
+            base.OnDestroy();
+        }
+    }
+
+    public class ESPOIRCITY : BodyReplacementBase {
+        string model_name = "EspoirCity";
+
+        protected override GameObject LoadAssetsAndReturnModel() {
+            return Assets.MainAssetBundle.LoadAsset<GameObject>(this.model_name);
+        }
+
+        protected override void Start() {
+            base.Start();
+            ModelReplacementManager.OverrideStart(new Vector3(0,0,0),162f, this.GetComponent<PlayerControllerB>().thisController);
+        }
+
+        protected override void OnDeath() {
+            base.OnDeath();
+            ModelReplacementManager.OverrideOnDeath(replacementDeadBody.transform, "pfb_bdy1081_00/Position/Hip/UpBody_Ctrl/Waist/Spine/Chest/Neck/Head", "pfb_bdy1081_00/Position/Hip");
+        }
+        protected override void OnDestroy(){
+            ModelReplacementManager.OverrideOnDestroy(this.GetComponent<PlayerControllerB>().thisController);
+            base.OnDestroy();
+        }
+    }
+
+    public class FOREVERYOUNG : BodyReplacementBase {
+        string model_name = "ForeverYoung";
+
+        protected override GameObject LoadAssetsAndReturnModel() {
+            return Assets.MainAssetBundle.LoadAsset<GameObject>(this.model_name);
+        }
+
+        protected override void Start() {
+            base.Start();
+            ModelReplacementManager.OverrideStart(new Vector3(0,0,0),161f, this.GetComponent<PlayerControllerB>().thisController);
+        }
+
+        protected override void OnDeath() {
+            base.OnDeath();
+            ModelReplacementManager.OverrideOnDeath(replacementDeadBody.transform, "pfb_bdy1107_00/Position/Hip/UpBody_Ctrl/Waist/Spine/Chest/Neck/Head", "pfb_bdy1107_00/Position/Hip");
+        }
+        protected override void OnDestroy(){
+            ModelReplacementManager.OverrideOnDestroy(this.GetComponent<PlayerControllerB>().thisController);
+            base.OnDestroy();
+        }
+    }
+
+    public class LOVESONLYYOU : BodyReplacementBase {
+        string model_name = "LovesOnlyYou";
+
+        protected override GameObject LoadAssetsAndReturnModel() {
+            return Assets.MainAssetBundle.LoadAsset<GameObject>(this.model_name);
+        }
+
+        protected override void Start() {
+            base.Start();
+            ModelReplacementManager.OverrideStart(new Vector3(0,0,0),158f, this.GetComponent<PlayerControllerB>().thisController);
+        }
+
+        protected override void OnDeath() {
+            base.OnDeath();
+            ModelReplacementManager.OverrideOnDeath(replacementDeadBody.transform, "pfb_bdy1097_00/Position/Hip/UpBody_Ctrl/Waist/Spine/Chest/Neck/Head", "pfb_bdy1097_00/Position/Hip");
+        }
+        protected override void OnDestroy(){
+            ModelReplacementManager.OverrideOnDestroy(this.GetComponent<PlayerControllerB>().thisController);
+            base.OnDestroy();
+        }
+    }
+
+    public class MARCHELORRAINE : BodyReplacementBase {
+        string model_name = "MarcheLorraine";
+
+        protected override GameObject LoadAssetsAndReturnModel() {
+            return Assets.MainAssetBundle.LoadAsset<GameObject>(this.model_name);
+        }
+
+        protected override void Start() {
+            base.Start();
+            ModelReplacementManager.OverrideStart(new Vector3(0,0,0),160f, this.GetComponent<PlayerControllerB>().thisController);
+        }
+
+        protected override void OnDeath() {
+            base.OnDeath();
+            ModelReplacementManager.OverrideOnDeath(replacementDeadBody.transform, "pfb_bdy1108_00/Position/Hip/UpBody_Ctrl/Waist/Spine/Chest/Neck/Head", "pfb_bdy1108_00/Position/Hip");
+        }
+        protected override void OnDestroy(){
+            ModelReplacementManager.OverrideOnDestroy(this.GetComponent<PlayerControllerB>().thisController);
+            base.OnDestroy();
+        }
+    }
+
+    public class REDDESIRE : BodyReplacementBase {
+        string model_name = "RedDesire";
+
+        protected override GameObject LoadAssetsAndReturnModel() {
+            return Assets.MainAssetBundle.LoadAsset<GameObject>(this.model_name);
+        }
+
+        protected override void Start() {
+            base.Start();
+            ModelReplacementManager.OverrideStart(new Vector3(0,0,0),164f, this.GetComponent<PlayerControllerB>().thisController);
+        }
+
+        protected override void OnDeath() {
+            base.OnDeath();
+            ModelReplacementManager.OverrideOnDeath(replacementDeadBody.transform, "pfb_bdy1109_00/Position/Hip/UpBody_Ctrl/Waist/Spine/Chest/Neck/Head", "pfb_bdy1109_00/Position/Hip");
+        }
+        protected override void OnDestroy(){
+            ModelReplacementManager.OverrideOnDestroy(this.GetComponent<PlayerControllerB>().thisController);
+            base.OnDestroy();
+        }
+    }
+
+    public class NOREASON : BodyReplacementBase {
+        string model_name = "NoReason";
+
+        protected override GameObject LoadAssetsAndReturnModel() {
+            return Assets.MainAssetBundle.LoadAsset<GameObject>(this.model_name);
+        }
+
+        protected override void Start() {
+            base.Start();
+            ModelReplacementManager.OverrideStart(new Vector3(0,0,0),150f, this.GetComponent<PlayerControllerB>().thisController);
+        }
+
+        protected override void OnDeath() {
+            base.OnDeath();
+            ModelReplacementManager.OverrideOnDeath(replacementDeadBody.transform, "pfb_bdy1110_00/Position/Hip/UpBody_Ctrl/Waist/Spine/Chest/Neck/Head", "pfb_bdy1110_00/Position/Hip");
+        }
+        protected override void OnDestroy(){
+            ModelReplacementManager.OverrideOnDestroy(this.GetComponent<PlayerControllerB>().thisController);
+            base.OnDestroy();
+        }
+    }
+
+    public class TRANSCEND : BodyReplacementBase {
+        string model_name = "Transcend";
+
+        protected override GameObject LoadAssetsAndReturnModel() {
+            return Assets.MainAssetBundle.LoadAsset<GameObject>(this.model_name);
+        }
+
+        protected override void Start() {
+            base.Start();
+            ModelReplacementManager.OverrideStart(new Vector3(0,0,0),154f, this.GetComponent<PlayerControllerB>().thisController);
+        }
+
+        protected override void OnDeath() {
+            base.OnDeath();
+            ModelReplacementManager.OverrideOnDeath(replacementDeadBody.transform, "pfb_bdy1080_00/Position/Hip/UpBody_Ctrl/Waist/Spine/Chest/Neck/Head", "pfb_bdy1080_00/Position/Hip");
+        }
+        protected override void OnDestroy(){
+            ModelReplacementManager.OverrideOnDestroy(this.GetComponent<PlayerControllerB>().thisController);
+            base.OnDestroy();
+        }
+    }
+
+    public class DURANDAL : BodyReplacementBase {
+        string model_name = "Durandal";
+
+        protected override GameObject LoadAssetsAndReturnModel() {
+            return Assets.MainAssetBundle.LoadAsset<GameObject>(this.model_name);
+        }
+
+        protected override void Start() {
+            base.Start();
+            ModelReplacementManager.OverrideStart(new Vector3(0,0,0),165f, this.GetComponent<PlayerControllerB>().thisController);
+        }
+
+        protected override void OnDeath() {
+            base.OnDeath();
+            ModelReplacementManager.OverrideOnDeath(replacementDeadBody.transform, "pfb_bdy1104_00/Position/Hip/UpBody_Ctrl/Waist/Spine/Chest/Neck/Head", "pfb_bdy1104_00/Position/Hip");
+        }
+        protected override void OnDestroy(){
+            ModelReplacementManager.OverrideOnDestroy(this.GetComponent<PlayerControllerB>().thisController);
+            base.OnDestroy();
+        }
+    }
+
+    public class AIRGROOVE : BodyReplacementBase {
+        string model_name = "AirGroove";
+
+        protected override GameObject LoadAssetsAndReturnModel() {
+            return Assets.MainAssetBundle.LoadAsset<GameObject>(this.model_name);
+        }
+
+        protected override void Start() {
+            base.Start();
+            ModelReplacementManager.OverrideStart(new Vector3(0,0,0),164f, this.GetComponent<PlayerControllerB>().thisController);
+        }
+
+        protected override void OnDeath() {
+            base.OnDeath();
+            ModelReplacementManager.OverrideOnDeath(replacementDeadBody.transform, "pfb_bdy1018_00/Position/Hip/UpBody_Ctrl/Waist/Spine/Chest/Neck/Head", "pfb_bdy1018_00/Position/Hip");
+        }
+        protected override void OnDestroy(){
+            ModelReplacementManager.OverrideOnDestroy(this.GetComponent<PlayerControllerB>().thisController);
+            base.OnDestroy();
+        }
+    }
+
+    public class GRANALEGRIA : BodyReplacementBase {
+        string model_name = "GranAlegria";
+
+        protected override GameObject LoadAssetsAndReturnModel() {
+            return Assets.MainAssetBundle.LoadAsset<GameObject>(this.model_name);
+        }
+
+        protected override void Start() {
+            base.Start();
+            ModelReplacementManager.OverrideStart(new Vector3(0,0,0),165f, this.GetComponent<PlayerControllerB>().thisController);
+        }
+
+        protected override void OnDeath() {
+            base.OnDeath();
+            ModelReplacementManager.OverrideOnDeath(replacementDeadBody.transform, "pfb_bdy1106_00/Position/Hip/UpBody_Ctrl/Waist/Spine/Chest/Neck/Head", "pfb_bdy1106_00/Position/Hip");
+        }
+        protected override void OnDestroy(){
+            ModelReplacementManager.OverrideOnDestroy(this.GetComponent<PlayerControllerB>().thisController);
+            base.OnDestroy();
+        }
+    }
+
+    public class RHEINKRAFT : BodyReplacementBase {
+        string model_name = "RheinKraft";
+
+        protected override GameObject LoadAssetsAndReturnModel() {
+            return Assets.MainAssetBundle.LoadAsset<GameObject>(this.model_name);
+        }
+
+        protected override void Start() {
+            base.Start();
+            ModelReplacementManager.OverrideStart(new Vector3(0,0,0),158f, this.GetComponent<PlayerControllerB>().thisController);
+        }
+
+        protected override void OnDeath() {
+            base.OnDeath();
+            ModelReplacementManager.OverrideOnDeath(replacementDeadBody.transform, "pfb_bdy1112_00/Position/Hip/UpBody_Ctrl/Waist/Spine/Chest/Neck/Head", "pfb_bdy1112_00/Position/Hip");
+        }
+        protected override void OnDestroy(){
+            ModelReplacementManager.OverrideOnDestroy(this.GetComponent<PlayerControllerB>().thisController);
+            base.OnDestroy();
+        }
+    }
+
+    public class RULERSHIP : BodyReplacementBase {
+        string model_name = "Rulership";
+
+        protected override GameObject LoadAssetsAndReturnModel() {
+            return Assets.MainAssetBundle.LoadAsset<GameObject>(this.model_name);
+        }
+
+        protected override void Start() {
+            base.Start();
+            ModelReplacementManager.OverrideStart(new Vector3(0,0,0),170f, this.GetComponent<PlayerControllerB>().thisController);
+        }
+
+        protected override void OnDeath() {
+            base.OnDeath();
+            ModelReplacementManager.OverrideOnDeath(replacementDeadBody.transform, "pfb_bdy1125_00/Position/Hip/UpBody_Ctrl/Waist/Spine/Chest/Neck/Head", "pfb_bdy1125_00/Position/Hip");
+        }
+        protected override void OnDestroy(){
+            ModelReplacementManager.OverrideOnDestroy(this.GetComponent<PlayerControllerB>().thisController);
+            base.OnDestroy();
+        }
+    }
+
+    public class TOSENJORDAN : BodyReplacementBase {
+        string model_name = "TosenJordan";
+
+        protected override GameObject LoadAssetsAndReturnModel() {
+            return Assets.MainAssetBundle.LoadAsset<GameObject>(this.model_name);
+        }
+
+        protected override void Start() {
+            base.Start();
+            ModelReplacementManager.OverrideStart(new Vector3(0,0,0),164f, this.GetComponent<PlayerControllerB>().thisController);
+        }
+
+        protected override void OnDeath() {
+            base.OnDeath();
+            ModelReplacementManager.OverrideOnDeath(replacementDeadBody.transform, "pfb_bdy1048_00/Position/Hip/UpBody_Ctrl/Waist/Spine/Chest/Neck/Head", "pfb_bdy1048_00/Position/Hip");
+        }
+        protected override void OnDestroy(){
+            ModelReplacementManager.OverrideOnDestroy(this.GetComponent<PlayerControllerB>().thisController);
+            base.OnDestroy();
+        }
+    }
+
+    public class DAITAKUHELIOS : BodyReplacementBase {
+        string model_name = "DaitakuHelios";
+
+        protected override GameObject LoadAssetsAndReturnModel() {
+            return Assets.MainAssetBundle.LoadAsset<GameObject>(this.model_name);
+        }
+
+        protected override void Start() {
+            base.Start();
+            ModelReplacementManager.OverrideStart(new Vector3(0,0,0),158f, this.GetComponent<PlayerControllerB>().thisController);
+        }
+
+        protected override void OnDeath() {
+            base.OnDeath();
+            ModelReplacementManager.OverrideOnDeath(replacementDeadBody.transform, "pfb_bdy1065_00/Position/Hip/UpBody_Ctrl/Waist/Spine/Chest/Neck/Head", "pfb_bdy1065_00/Position/Hip");
+        }
+        protected override void OnDestroy(){
+            ModelReplacementManager.OverrideOnDestroy(this.GetComponent<PlayerControllerB>().thisController);
+            base.OnDestroy();
+        }
+    }
+
+    public class SWEEPTOSHO : BodyReplacementBase {
+        string model_name = "SweepTosho";
+
+        protected override GameObject LoadAssetsAndReturnModel() {
+            return Assets.MainAssetBundle.LoadAsset<GameObject>(this.model_name);
+        }
+
+        protected override void Start() {
+            base.Start();
+            ModelReplacementManager.OverrideStart(new Vector3(0,0,0),138f, this.GetComponent<PlayerControllerB>().thisController);
+        }
+
+        protected override void OnDeath() {
+            base.OnDeath();
+            ModelReplacementManager.OverrideOnDeath(replacementDeadBody.transform, "pfb_bdy1044_00/Position/Hip/UpBody_Ctrl/Waist/Spine/Chest/Neck/Head", "pfb_bdy1044_00/Position/Hip");
+        }
+        protected override void OnDestroy(){
+            ModelReplacementManager.OverrideOnDestroy(this.GetComponent<PlayerControllerB>().thisController);
+            base.OnDestroy();
+        }
+    }
+
+    public class TAIKISHUTTLE : BodyReplacementBase {
+        string model_name = "TaikiShuttle";
+
+        protected override GameObject LoadAssetsAndReturnModel() {
+            return Assets.MainAssetBundle.LoadAsset<GameObject>(this.model_name);
+        }
+
+        protected override void Start() {
+            base.Start();
+            ModelReplacementManager.OverrideStart(new Vector3(0,0,0),170f, this.GetComponent<PlayerControllerB>().thisController);
+        }
+
+        protected override void OnDeath() {
+            base.OnDeath();
+            ModelReplacementManager.OverrideOnDeath(replacementDeadBody.transform, "pfb_bdy1010_00/Position/Hip/UpBody_Ctrl/Waist/Spine/Chest/Neck/Head", "pfb_bdy1010_00/Position/Hip");
+        }
+        protected override void OnDestroy(){
+            ModelReplacementManager.OverrideOnDestroy(this.GetComponent<PlayerControllerB>().thisController);
+            base.OnDestroy();
+        }
+    }
+
+    public class FUJIKISEKI : BodyReplacementBase {
+        string model_name = "FujiKiseki";
+
+        protected override GameObject LoadAssetsAndReturnModel() {
+            return Assets.MainAssetBundle.LoadAsset<GameObject>(this.model_name);
+        }
+
+        protected override void Start() {
+            base.Start();
+            ModelReplacementManager.OverrideStart(new Vector3(0,0,0),163f, this.GetComponent<PlayerControllerB>().thisController);
+        }
+
+        protected override void OnDeath() {
+            base.OnDeath();
+            ModelReplacementManager.OverrideOnDeath(replacementDeadBody.transform, "pfb_bdy1005_00/Position/Hip/UpBody_Ctrl/Waist/Spine/Chest/Neck/Head", "pfb_bdy1005_00/Position/Hip");
+        }
+        protected override void OnDestroy(){
+            ModelReplacementManager.OverrideOnDestroy(this.GetComponent<PlayerControllerB>().thisController);
+            base.OnDestroy();
+        }
+    }
+
+    public class HISHIAMAZON : BodyReplacementBase {
+        string model_name = "HishiAmazon";
+
+        protected override GameObject LoadAssetsAndReturnModel() {
+            return Assets.MainAssetBundle.LoadAsset<GameObject>(this.model_name);
+        }
+
+        protected override void Start() {
+            base.Start();
+            ModelReplacementManager.OverrideStart(new Vector3(0,0,0),162f, this.GetComponent<PlayerControllerB>().thisController);
+        }
+
+        protected override void OnDeath() {
+            base.OnDeath();
+            ModelReplacementManager.OverrideOnDeath(replacementDeadBody.transform, "pfb_bdy1012_00/Position/Hip/UpBody_Ctrl/Waist/Spine/Chest/Neck/Head", "pfb_bdy1012_00/Position/Hip");
+        }
+        protected override void OnDestroy(){
+            ModelReplacementManager.OverrideOnDestroy(this.GetComponent<PlayerControllerB>().thisController);
+            base.OnDestroy();
+        }
+    }
+
+    public class MEJIROARDAN : BodyReplacementBase {
+        string model_name = "MejiroArdan";
+
+        protected override GameObject LoadAssetsAndReturnModel() {
+            return Assets.MainAssetBundle.LoadAsset<GameObject>(this.model_name);
+        }
+
+        protected override void Start() {
+            base.Start();
+            ModelReplacementManager.OverrideStart(new Vector3(0,0,0),160f, this.GetComponent<PlayerControllerB>().thisController);
+        }
+
+        protected override void OnDeath() {
+            base.OnDeath();
+            ModelReplacementManager.OverrideOnDeath(replacementDeadBody.transform, "pfb_bdy1071_00/Position/Hip/UpBody_Ctrl/Waist/Spine/Chest/Neck/Head", "pfb_bdy1071_00/Position/Hip");
+        }
+        protected override void OnDestroy(){
+            ModelReplacementManager.OverrideOnDestroy(this.GetComponent<PlayerControllerB>().thisController);
+            base.OnDestroy();
+        }
+    }
+
+    public class CHEVALGRAND : BodyReplacementBase {
+        string model_name = "ChevalGrand";
+
+        protected override GameObject LoadAssetsAndReturnModel() {
+            return Assets.MainAssetBundle.LoadAsset<GameObject>(this.model_name);
+        }
+
+        protected override void Start() {
+            base.Start();
+            ModelReplacementManager.OverrideStart(new Vector3(0,0,0),166f, this.GetComponent<PlayerControllerB>().thisController);
+        }
+
+        protected override void OnDeath() {
+            base.OnDeath();
+            ModelReplacementManager.OverrideOnDeath(replacementDeadBody.transform, "pfb_bdy1089_00/Position/Hip/UpBody_Ctrl/Waist/Spine/Chest/Neck/Head", "pfb_bdy1089_00/Position/Hip");
+        }
+        protected override void OnDestroy(){
+            ModelReplacementManager.OverrideOnDestroy(this.GetComponent<PlayerControllerB>().thisController);
+            base.OnDestroy();
+        }
+    }
+
+    public class VERXINA : BodyReplacementBase {
+        string model_name = "Verxina";
+
+        protected override GameObject LoadAssetsAndReturnModel() {
+            return Assets.MainAssetBundle.LoadAsset<GameObject>(this.model_name);
+        }
+
+        protected override void Start() {
+            base.Start();
+            ModelReplacementManager.OverrideStart(new Vector3(0,0,0),163f, this.GetComponent<PlayerControllerB>().thisController);
+        }
+
+        protected override void OnDeath() {
+            base.OnDeath();
+            ModelReplacementManager.OverrideOnDeath(replacementDeadBody.transform, "pfb_bdy1090_00/Position/Hip/UpBody_Ctrl/Waist/Spine/Chest/Neck/Head", "pfb_bdy1090_00/Position/Hip");
+        }
+        protected override void OnDestroy(){
+            ModelReplacementManager.OverrideOnDestroy(this.GetComponent<PlayerControllerB>().thisController);
+            base.OnDestroy();
+        }
+    }
+
+    public class VICTOIREPISA : BodyReplacementBase {
+        string model_name = "VictoirePisa";
+
+        protected override GameObject LoadAssetsAndReturnModel() {
+            return Assets.MainAssetBundle.LoadAsset<GameObject>(this.model_name);
+        }
+
+        protected override void Start() {
+            base.Start();
+            ModelReplacementManager.OverrideStart(new Vector3(0,0,0),160f, this.GetComponent<PlayerControllerB>().thisController);
+        }
+
+        protected override void OnDeath() {
+            base.OnDeath();
+            ModelReplacementManager.OverrideOnDeath(replacementDeadBody.transform, "pfb_bdy1093_00/Position/Hip/UpBody_Ctrl/Waist/Spine/Chest/Neck/Head", "pfb_bdy1093_00/Position/Hip");
+        }
+        protected override void OnDestroy(){
+            ModelReplacementManager.OverrideOnDestroy(this.GetComponent<PlayerControllerB>().thisController);
+            base.OnDestroy();
+        }
+    }
+
+    public class SPEEDSYMBOLI : BodyReplacementBase {
+        string model_name = "SpeedSymboli";
+
+        protected override GameObject LoadAssetsAndReturnModel() {
+            return Assets.MainAssetBundle.LoadAsset<GameObject>(this.model_name);
+        }
+
+        protected override void Start() {
+            base.Start();
+            ModelReplacementManager.OverrideStart(new Vector3(0,0,0),166f, this.GetComponent<PlayerControllerB>().thisController);
+        }
+
+        protected override void OnDeath() {
+            base.OnDeath();
+            ModelReplacementManager.OverrideOnDeath(replacementDeadBody.transform, "pfb_bdy1085_00/Position/Hip/UpBody_Ctrl/Waist/Spine/Chest/Neck/Head", "pfb_bdy1085_00/Position/Hip");
+        }
+        protected override void OnDestroy(){
+            ModelReplacementManager.OverrideOnDestroy(this.GetComponent<PlayerControllerB>().thisController);
+            base.OnDestroy();
+        }
+    }
+
+    public class YAENOMUTEKI : BodyReplacementBase {
+        string model_name = "YaenoMuteki";
+
+        protected override GameObject LoadAssetsAndReturnModel() {
+            return Assets.MainAssetBundle.LoadAsset<GameObject>(this.model_name);
+        }
+
+        protected override void Start() {
+            base.Start();
+            ModelReplacementManager.OverrideStart(new Vector3(0,0,0),151f, this.GetComponent<PlayerControllerB>().thisController);
+        }
+
+        protected override void OnDeath() {
+            base.OnDeath();
+            ModelReplacementManager.OverrideOnDeath(replacementDeadBody.transform, "pfb_bdy1072_00/Position/Hip/UpBody_Ctrl/Waist/Spine/Chest/Neck/Head", "pfb_bdy1072_00/Position/Hip");
+        }
+        protected override void OnDestroy(){
+            ModelReplacementManager.OverrideOnDestroy(this.GetComponent<PlayerControllerB>().thisController);
+            base.OnDestroy();
+        }
+    }
+
+    public class VIVLOS : BodyReplacementBase {
+        string model_name = "Vivlos";
+
+        protected override GameObject LoadAssetsAndReturnModel() {
+            return Assets.MainAssetBundle.LoadAsset<GameObject>(this.model_name);
+        }
+
+        protected override void Start() {
+            base.Start();
+            ModelReplacementManager.OverrideStart(new Vector3(0,0,0),156f, this.GetComponent<PlayerControllerB>().thisController);
+        }
+
+        protected override void OnDeath() {
+            base.OnDeath();
+            ModelReplacementManager.OverrideOnDeath(replacementDeadBody.transform, "pfb_bdy1091_00/Position/Hip/UpBody_Ctrl/Waist/Spine/Chest/Neck/Head", "pfb_bdy1091_00/Position/Hip");
+        }
+        protected override void OnDestroy(){
+            ModelReplacementManager.OverrideOnDestroy(this.GetComponent<PlayerControllerB>().thisController);
+            base.OnDestroy();
+        }
+    }
+
+    public class STILLINLOVE : BodyReplacementBase {
+        string model_name = "StillInLove";
+
+        protected override GameObject LoadAssetsAndReturnModel() {
+            return Assets.MainAssetBundle.LoadAsset<GameObject>(this.model_name);
+        }
+
+        protected override void Start() {
+            base.Start();
+            ModelReplacementManager.OverrideStart(new Vector3(0,0,0),154f, this.GetComponent<PlayerControllerB>().thisController);
+        }
+
+        protected override void OnDeath() {
+            base.OnDeath();
+            ModelReplacementManager.OverrideOnDeath(replacementDeadBody.transform, "pfb_bdy1098_00/Position/Hip/UpBody_Ctrl/Waist/Spine/Chest/Neck/Head", "pfb_bdy1098_00/Position/Hip");
+        }
+        protected override void OnDestroy(){
+            ModelReplacementManager.OverrideOnDestroy(this.GetComponent<PlayerControllerB>().thisController);
+            base.OnDestroy();
+        }
+    }
+
+    public class ROSEKINGDOM : BodyReplacementBase {
+        string model_name = "RoseKingdom";
+
+        protected override GameObject LoadAssetsAndReturnModel() {
+            return Assets.MainAssetBundle.LoadAsset<GameObject>(this.model_name);
+        }
+
+        protected override void Start() {
+            base.Start();
+            ModelReplacementManager.OverrideStart(new Vector3(0,0,0),157f, this.GetComponent<PlayerControllerB>().thisController);
+        }
+
+        protected override void OnDeath() {
+            base.OnDeath();
+            ModelReplacementManager.OverrideOnDeath(replacementDeadBody.transform, "pfb_bdy1088_00/Position/Hip/UpBody_Ctrl/Waist/Spine/Chest/Neck/Head", "pfb_bdy1088_00/Position/Hip");
+        }
+        protected override void OnDestroy(){
+            ModelReplacementManager.OverrideOnDestroy(this.GetComponent<PlayerControllerB>().thisController);
+            base.OnDestroy();
+        }
+    }
+
+    public class MRCB : BodyReplacementBase {
+        string model_name = "MrCB";
+
+        protected override GameObject LoadAssetsAndReturnModel() {
+            return Assets.MainAssetBundle.LoadAsset<GameObject>(this.model_name);
+        }
+
+        protected override void Start() {
+            base.Start();
+            ModelReplacementManager.OverrideStart(new Vector3(0,0,0),163f, this.GetComponent<PlayerControllerB>().thisController);
+        }
+
+        protected override void OnDeath() {
+            base.OnDeath();
+            ModelReplacementManager.OverrideOnDeath(replacementDeadBody.transform, "pfb_bdy1057_00/Position/Hip/UpBody_Ctrl/Waist/Spine/Chest/Neck/Head", "pfb_bdy1057_00/Position/Hip");
+        }
+        protected override void OnDestroy(){
+            ModelReplacementManager.OverrideOnDestroy(this.GetComponent<PlayerControllerB>().thisController);
+            base.OnDestroy();
+        }
+    }
+
+    public class MEJIRORAMONU : BodyReplacementBase {
+        string model_name = "MejiroRamonu";
+
+        protected override GameObject LoadAssetsAndReturnModel() {
+            return Assets.MainAssetBundle.LoadAsset<GameObject>(this.model_name);
+        }
+
+        protected override void Start() {
+            base.Start();
+            ModelReplacementManager.OverrideStart(new Vector3(0,0,0),166f, this.GetComponent<PlayerControllerB>().thisController);
+        }
+
+        protected override void OnDeath() {
+            base.OnDeath();
+            ModelReplacementManager.OverrideOnDeath(replacementDeadBody.transform, "pfb_bdy1086_00/Position/Hip/UpBody_Ctrl/Waist/Spine/Chest/Neck/Head", "pfb_bdy1086_00/Position/Hip");
+        }
+        protected override void OnDestroy(){
+            ModelReplacementManager.OverrideOnDestroy(this.GetComponent<PlayerControllerB>().thisController);
+            base.OnDestroy();
+        }
+    }
+
+    public class MEJIROPALMER : BodyReplacementBase {
+        string model_name = "MejiroPalmer";
+
+        protected override GameObject LoadAssetsAndReturnModel() {
+            return Assets.MainAssetBundle.LoadAsset<GameObject>(this.model_name);
+        }
+
+        protected override void Start() {
+            base.Start();
+            ModelReplacementManager.OverrideStart(new Vector3(0,0,0),163f, this.GetComponent<PlayerControllerB>().thisController);
+        }
+
+        protected override void OnDeath() {
+            base.OnDeath();
+            ModelReplacementManager.OverrideOnDeath(replacementDeadBody.transform, "pfb_bdy1064_00/Position/Hip/UpBody_Ctrl/Waist/Spine/Chest/Neck/Head", "pfb_bdy1064_00/Position/Hip");
+        }
+        protected override void OnDestroy(){
+            ModelReplacementManager.OverrideOnDestroy(this.GetComponent<PlayerControllerB>().thisController);
+            base.OnDestroy();
+        }
+    }
+
+    public class LUCKYLILAC : BodyReplacementBase {
+        string model_name = "LuckyLilac";
+
+        protected override GameObject LoadAssetsAndReturnModel() {
+            return Assets.MainAssetBundle.LoadAsset<GameObject>(this.model_name);
+        }
+
+        protected override void Start() {
+            base.Start();
+            ModelReplacementManager.OverrideStart(new Vector3(0,0,0),156f, this.GetComponent<PlayerControllerB>().thisController);
+        }
+
+        protected override void OnDeath() {
+            base.OnDeath();
+            ModelReplacementManager.OverrideOnDeath(replacementDeadBody.transform, "pfb_bdy1114_00/Position/Hip/UpBody_Ctrl/Waist/Spine/Chest/Neck/Head", "pfb_bdy1114_00/Position/Hip");
+        }
+        protected override void OnDestroy(){
+            ModelReplacementManager.OverrideOnDestroy(this.GetComponent<PlayerControllerB>().thisController);
+            base.OnDestroy();
+        }
+    }
+
+    public class LOGOTYPE : BodyReplacementBase {
+        string model_name = "Logotype";
+
+        protected override GameObject LoadAssetsAndReturnModel() {
+            return Assets.MainAssetBundle.LoadAsset<GameObject>(this.model_name);
+        }
+
+        protected override void Start() {
+            base.Start();
+            ModelReplacementManager.OverrideStart(new Vector3(0,0,0),160f, this.GetComponent<PlayerControllerB>().thisController);
+        }
+
+        protected override void OnDeath() {
+            base.OnDeath();
+            ModelReplacementManager.OverrideOnDeath(replacementDeadBody.transform, "pfb_bdy1116_00/Position/Hip/UpBody_Ctrl/Waist/Spine/Chest/Neck/Head", "pfb_bdy1116_00/Position/Hip");
+        }
+        protected override void OnDestroy(){
+            ModelReplacementManager.OverrideOnDestroy(this.GetComponent<PlayerControllerB>().thisController);
+            base.OnDestroy();
+        }
+    }
+
+    public class KINGHALO : BodyReplacementBase {
+        string model_name = "KingHalo";
+
+        protected override GameObject LoadAssetsAndReturnModel() {
+            return Assets.MainAssetBundle.LoadAsset<GameObject>(this.model_name);
+        }
+
+        protected override void Start() {
+            base.Start();
+            ModelReplacementManager.OverrideStart(new Vector3(0,0,0),156f, this.GetComponent<PlayerControllerB>().thisController);
+        }
+
+        protected override void OnDeath() {
+            base.OnDeath();
+            ModelReplacementManager.OverrideOnDeath(replacementDeadBody.transform, "pfb_bdy1061_00/Position/Hip/UpBody_Ctrl/Waist/Spine/Chest/Neck/Head", "pfb_bdy1061_00/Position/Hip");
+        }
+        protected override void OnDestroy(){
+            ModelReplacementManager.OverrideOnDestroy(this.GetComponent<PlayerControllerB>().thisController);
+            base.OnDestroy();
+        }
+    }
+
+    public class FINEMOTION : BodyReplacementBase {
+        string model_name = "FineMotion";
+
+        protected override GameObject LoadAssetsAndReturnModel() {
+            return Assets.MainAssetBundle.LoadAsset<GameObject>(this.model_name);
+        }
+
+        protected override void Start() {
+            base.Start();
+            ModelReplacementManager.OverrideStart(new Vector3(0,0,0),155f, this.GetComponent<PlayerControllerB>().thisController);
+        }
+
+        protected override void OnDeath() {
+            base.OnDeath();
+            ModelReplacementManager.OverrideOnDeath(replacementDeadBody.transform, "pfb_bdy1022_00/Position/Hip/UpBody_Ctrl/Waist/Spine/Chest/Neck/Head", "pfb_bdy1022_00/Position/Hip");
+        }
+        protected override void OnDestroy(){
+            ModelReplacementManager.OverrideOnDestroy(this.GetComponent<PlayerControllerB>().thisController);
+            base.OnDestroy();
+        }
+    }
+
+    public class DURAMENTE : BodyReplacementBase {
+        string model_name = "Duramente";
+
+        protected override GameObject LoadAssetsAndReturnModel() {
+            return Assets.MainAssetBundle.LoadAsset<GameObject>(this.model_name);
+        }
+
+        protected override void Start() {
+            base.Start();
+            ModelReplacementManager.OverrideStart(new Vector3(0,0,0),165f, this.GetComponent<PlayerControllerB>().thisController);
+        }
+
+        protected override void OnDeath() {
+            base.OnDeath();
+            ModelReplacementManager.OverrideOnDeath(replacementDeadBody.transform, "pfb_bdy1117_00/Position/Hip/UpBody_Ctrl/Waist/Spine/Chest/Neck/Head", "pfb_bdy1117_00/Position/Hip");
+        }
+        protected override void OnDestroy(){
+            ModelReplacementManager.OverrideOnDestroy(this.GetComponent<PlayerControllerB>().thisController);
+            base.OnDestroy();
+        }
+    }
+
+    public class CESARIO : BodyReplacementBase {
+        string model_name = "Cesario";
+
+        protected override GameObject LoadAssetsAndReturnModel() {
+            return Assets.MainAssetBundle.LoadAsset<GameObject>(this.model_name);
+        }
+
+        protected override void Start() {
+            base.Start();
+            ModelReplacementManager.OverrideStart(new Vector3(0,0,0),158f, this.GetComponent<PlayerControllerB>().thisController);
+        }
+
+        protected override void OnDeath() {
+            base.OnDeath();
+            ModelReplacementManager.OverrideOnDeath(replacementDeadBody.transform, "pfb_bdy1118_00/Position/Hip/UpBody_Ctrl/Waist/Spine/Chest/Neck/Head", "pfb_bdy1118_00/Position/Hip");
+        }
+        protected override void OnDestroy(){
+            ModelReplacementManager.OverrideOnDestroy(this.GetComponent<PlayerControllerB>().thisController);
+            base.OnDestroy();
+        }
+    }
+
+    public class BUENAVISTA : BodyReplacementBase {
+        string model_name = "BuenaVista";
+
+        protected override GameObject LoadAssetsAndReturnModel() {
+            return Assets.MainAssetBundle.LoadAsset<GameObject>(this.model_name);
+        }
+
+        protected override void Start() {
+            base.Start();
+            ModelReplacementManager.OverrideStart(new Vector3(0,0,0),164f, this.GetComponent<PlayerControllerB>().thisController);
+        }
+
+        protected override void OnDeath() {
+            base.OnDeath();
+            ModelReplacementManager.OverrideOnDeath(replacementDeadBody.transform, "pfb_bdy1095_00/Position/Hip/UpBody_Ctrl/Waist/Spine/Chest/Neck/Head", "pfb_bdy1095_00/Position/Hip");
+        }
+        protected override void OnDestroy(){
+            ModelReplacementManager.OverrideOnDestroy(this.GetComponent<PlayerControllerB>().thisController);
+            base.OnDestroy();
+        }
+    }
+
+    public class BLASTONEPIECE : BodyReplacementBase {
+        string model_name = "BlastOnepiece";
+
+        protected override GameObject LoadAssetsAndReturnModel() {
+            return Assets.MainAssetBundle.LoadAsset<GameObject>(this.model_name);
+        }
+
+        protected override void Start() {
+            base.Start();
+            ModelReplacementManager.OverrideStart(new Vector3(0,0,0),156f, this.GetComponent<PlayerControllerB>().thisController);
+        }
+
+        protected override void OnDeath() {
+            base.OnDeath();
+            ModelReplacementManager.OverrideOnDeath(replacementDeadBody.transform, "pfb_bdy1119_00/Position/Hip/UpBody_Ctrl/Waist/Spine/Chest/Neck/Head", "pfb_bdy1119_00/Position/Hip");
+        }
+        protected override void OnDestroy(){
+            ModelReplacementManager.OverrideOnDestroy(this.GetComponent<PlayerControllerB>().thisController);
+            base.OnDestroy();
+        }
+    }
+
+    public class AIRSHAKUR : BodyReplacementBase {
+        string model_name = "AirShakur";
+
+        protected override GameObject LoadAssetsAndReturnModel() {
+            return Assets.MainAssetBundle.LoadAsset<GameObject>(this.model_name);
+        }
+
+        protected override void Start() {
+            base.Start();
+            ModelReplacementManager.OverrideStart(new Vector3(0,0,0),161f, this.GetComponent<PlayerControllerB>().thisController);
+        }
+
+        protected override void OnDeath() {
+            base.OnDeath();
+            ModelReplacementManager.OverrideOnDeath(replacementDeadBody.transform, "pfb_bdy1036_00/Position/Hip/UpBody_Ctrl/Waist/Spine/Chest/Neck/Head", "pfb_bdy1036_00/Position/Hip");
+        }
+        protected override void OnDestroy(){
+            ModelReplacementManager.OverrideOnDestroy(this.GetComponent<PlayerControllerB>().thisController);
+            base.OnDestroy();
+        }
+    }
+
+    public class HISHIAKEBONO : BodyReplacementBase {
+        string model_name = "HishiAkebono";
+
+        protected override GameObject LoadAssetsAndReturnModel() {
+            return Assets.MainAssetBundle.LoadAsset<GameObject>(this.model_name);
+        }
+
+        protected override void Start() {
+            base.Start();
+            ModelReplacementManager.OverrideStart(new Vector3(0,0,0),180f, this.GetComponent<PlayerControllerB>().thisController);
+        }
+
+        protected override void OnDeath() {
+            base.OnDeath();
+            ModelReplacementManager.OverrideOnDeath(replacementDeadBody.transform, "pfb_bdy1028_00/Position/Hip/UpBody_Ctrl/Waist/Spine/Chest/Neck/Head", "pfb_bdy1028_00/Position/Hip");
+        }
+        protected override void OnDestroy(){
+            ModelReplacementManager.OverrideOnDestroy(this.GetComponent<PlayerControllerB>().thisController);
+            base.OnDestroy();
+        }
+    }
+
+    public class NISHINOFLOWER : BodyReplacementBase {
+        string model_name = "NishinoFlower";
+
+        protected override GameObject LoadAssetsAndReturnModel() {
+            return Assets.MainAssetBundle.LoadAsset<GameObject>(this.model_name);
+        }
+
+        protected override void Start() {
+            base.Start();
+            ModelReplacementManager.OverrideStart(new Vector3(0,0,0),140f, this.GetComponent<PlayerControllerB>().thisController);
+        }
+
+        protected override void OnDeath() {
+            base.OnDeath();
+            ModelReplacementManager.OverrideOnDeath(replacementDeadBody.transform, "pfb_bdy1051_00/Position/Hip/UpBody_Ctrl/Waist/Spine/Chest/Neck/Head", "pfb_bdy1051_00/Position/Hip");
+        }
+        protected override void OnDestroy(){
+            ModelReplacementManager.OverrideOnDestroy(this.GetComponent<PlayerControllerB>().thisController);
+            base.OnDestroy();
+        }
+    }
+
+    public class HISHIMIRACLE : BodyReplacementBase {
+        string model_name = "HishiMiracle";
+
+        protected override GameObject LoadAssetsAndReturnModel() {
+            return Assets.MainAssetBundle.LoadAsset<GameObject>(this.model_name);
+        }
+
+        protected override void Start() {
+            base.Start();
+            ModelReplacementManager.OverrideStart(new Vector3(0,0,0),159f, this.GetComponent<PlayerControllerB>().thisController);
+        }
+
+        protected override void OnDeath() {
+            base.OnDeath();
+            ModelReplacementManager.OverrideOnDeath(replacementDeadBody.transform, "pfb_bdy1120_00/Position/Hip/UpBody_Ctrl/Waist/Spine/Chest/Neck/Head", "pfb_bdy1120_00/Position/Hip");
+        }
+        protected override void OnDestroy(){
+            ModelReplacementManager.OverrideOnDestroy(this.GetComponent<PlayerControllerB>().thisController);
+            base.OnDestroy();
+        }
+    }
+
+    public class SAMSONBIG : BodyReplacementBase {
+        string model_name = "SamsonBig";
+
+        protected override GameObject LoadAssetsAndReturnModel() {
+            return Assets.MainAssetBundle.LoadAsset<GameObject>(this.model_name);
+        }
+
+        protected override void Start() {
+            base.Start();
+            ModelReplacementManager.OverrideStart(new Vector3(0,0,0),170f, this.GetComponent<PlayerControllerB>().thisController);
+        }
+
+        protected override void OnDeath() {
+            base.OnDeath();
+            ModelReplacementManager.OverrideOnDeath(replacementDeadBody.transform, "pfb_bdy1115_00/Position/Hip/UpBody_Ctrl/Waist/Spine/Chest/Neck/Head", "pfb_bdy1115_00/Position/Hip");
+        }
+        protected override void OnDestroy(){
+            ModelReplacementManager.OverrideOnDestroy(this.GetComponent<PlayerControllerB>().thisController);
+            base.OnDestroy();
+        }
+    }
+
+    public class SHINKOWINDY : BodyReplacementBase {
+        string model_name = "ShinkoWindy";
+
+        protected override GameObject LoadAssetsAndReturnModel() {
+            return Assets.MainAssetBundle.LoadAsset<GameObject>(this.model_name);
+        }
+
+        protected override void Start() {
+            base.Start();
+            ModelReplacementManager.OverrideStart(new Vector3(0,0,0),152f, this.GetComponent<PlayerControllerB>().thisController);
+        }
+
+        protected override void OnDeath() {
+            base.OnDeath();
+            ModelReplacementManager.OverrideOnDeath(replacementDeadBody.transform, "pfb_bdy1043_00/Position/Hip/UpBody_Ctrl/Waist/Spine/Chest/Neck/Head", "pfb_bdy1043_00/Position/Hip");
+        }
+        protected override void OnDestroy(){
+            ModelReplacementManager.OverrideOnDestroy(this.GetComponent<PlayerControllerB>().thisController);
+            base.OnDestroy();
+        }
+    }
+
+    public class CHRONOGENESIS : BodyReplacementBase {
+        string model_name = "ChronoGenesis";
+
+        protected override GameObject LoadAssetsAndReturnModel() {
+            return Assets.MainAssetBundle.LoadAsset<GameObject>(this.model_name);
+        }
+
+        protected override void Start() {
+            base.Start();
+            ModelReplacementManager.OverrideStart(new Vector3(0,0,0),155f, this.GetComponent<PlayerControllerB>().thisController);
+        }
+
+        protected override void OnDeath() {
+            base.OnDeath();
+            ModelReplacementManager.OverrideOnDeath(replacementDeadBody.transform, "pfb_bdy1101_00/Position/Hip/UpBody_Ctrl/Waist/Spine/Chest/Neck/Head", "pfb_bdy1101_00/Position/Hip");
+        }
+        protected override void OnDestroy(){
+            ModelReplacementManager.OverrideOnDestroy(this.GetComponent<PlayerControllerB>().thisController);
+            base.OnDestroy();
+        }
+    }
+
+    public class COPANORICKEY : BodyReplacementBase {
+        string model_name = "CopanoRickey";
+
+        protected override GameObject LoadAssetsAndReturnModel() {
+            return Assets.MainAssetBundle.LoadAsset<GameObject>(this.model_name);
+        }
+
+        protected override void Start() {
+            base.Start();
+            ModelReplacementManager.OverrideStart(new Vector3(0,0,0),157f, this.GetComponent<PlayerControllerB>().thisController);
+        }
+
+        protected override void OnDeath() {
+            base.OnDeath();
+            ModelReplacementManager.OverrideOnDeath(replacementDeadBody.transform, "pfb_bdy1096_00/Position/Hip/UpBody_Ctrl/Waist/Spine/Chest/Neck/Head", "pfb_bdy1096_00/Position/Hip");
+        }
+        protected override void OnDestroy(){
+            ModelReplacementManager.OverrideOnDestroy(this.GetComponent<PlayerControllerB>().thisController);
+            base.OnDestroy();
+        }
+    }
+
+    public class IKUNODICTUS : BodyReplacementBase {
+        string model_name = "IkunoDictus";
+
+        protected override GameObject LoadAssetsAndReturnModel() {
+            return Assets.MainAssetBundle.LoadAsset<GameObject>(this.model_name);
+        }
+
+        protected override void Start() {
+            base.Start();
+            ModelReplacementManager.OverrideStart(new Vector3(0,0,0),158f, this.GetComponent<PlayerControllerB>().thisController);
+        }
+
+        protected override void OnDeath() {
+            base.OnDeath();
+            ModelReplacementManager.OverrideOnDeath(replacementDeadBody.transform, "pfb_bdy1063_00/Position/Hip/UpBody_Ctrl/Waist/Spine/Chest/Neck/Head", "pfb_bdy1063_00/Position/Hip");
+        }
+        protected override void OnDestroy(){
+            ModelReplacementManager.OverrideOnDestroy(this.GetComponent<PlayerControllerB>().thisController);
+            base.OnDestroy();
+        }
+    }
 }
