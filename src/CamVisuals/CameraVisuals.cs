@@ -34,7 +34,7 @@ public class CameraVisuals : BaseUnityPlugin
     {
         if (Instance == null)
             Instance = this;
-        harmony.CreateClassProcessor(typeof(CameraVisuals)).Patch();
+        harmony.CreateClassProcessor(typeof(DetectCameraTerminalPatch)).Patch();
     }
 
     public static void UpdateCurrCameraLocalScale(float modelHeight)
