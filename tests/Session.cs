@@ -2,6 +2,8 @@
 // own, and keeps what is logged.
 using System;
 using System.IO;
+using System.Reflection.Metadata;
+using System.Reflection.PortableExecutable;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -21,7 +23,7 @@ public sealed class Session : IDisposable
         Folder = folder ?? Path.Combine(Path.GetTempPath(), "uma-tests", Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(Path.Combine(Folder, "plugins"));
         Directory.CreateDirectory(Path.Combine(Folder, "config"));
-        foreach (string file in Directory.GetFiles(Plugins)) File.Copy(file, Path.Combine(Folder, "plugins", Path.GetFileName(file)), true);
+        foreach (string file in Directory.GetFiles(Plugins)) File.WriteAllBytes(Path.Combine(Folder, "plugins", Path.GetFileName(file)), NewModuleId(file));
         string target = Path.Combine(Folder, "plugins", "umaplayermodels");
         if (bundle == "") File.Delete(target);
         else if (bundle != null) File.WriteAllText(target, bundle);
@@ -36,6 +38,19 @@ public sealed class Session : IDisposable
     public static string Data(string name) => File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "data", name));
 
     public void Dispose() => Console.SetOut(console);
+
+    // Harmony finds a patch method again by its module's id, so each session's copy of a plugin
+    // gets an id of its own, as a new build would; otherwise an earlier session's copy may run.
+    private static byte[] NewModuleId(string file)
+    {
+        byte[] bytes = File.ReadAllBytes(file);
+        if (!file.EndsWith(".dll")) return bytes;
+        using PEReader pe = new PEReader(new MemoryStream(bytes));
+        MetadataReader metadata = pe.GetMetadataReader();
+        byte[] id = metadata.GetGuid(metadata.GetModuleDefinition().Mvid).ToByteArray();
+        Guid.NewGuid().ToByteArray().CopyTo(bytes, bytes.AsSpan().IndexOf(id));
+        return bytes;
+    }
 
     private static string FindPlugins(string folder) =>
         Directory.Exists(Path.Combine(folder, "build", "plugins")) ? Path.Combine(folder, "build", "plugins") : FindPlugins(Path.GetDirectoryName(folder.TrimEnd('/')));

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 
 namespace UmamusumePlayermodels
@@ -19,9 +20,10 @@ namespace UmamusumePlayermodels
     [HarmonyLib.HarmonyPatch(typeof(GunControl))]
     internal static class GunControlPatch
     {
-        [HarmonyLib.HarmonyPatch("UpdateWeaponList")]
-        [HarmonyLib.HarmonyPatch("SwitchWeapon")]
-        [HarmonyLib.HarmonyPatch("ForceWeapon")]
+        // Lib.Harmony merges several method attributes into one target, so the three are named here.
+        private static IEnumerable<System.Reflection.MethodBase> TargetMethods() =>
+            new[] { "UpdateWeaponList", "SwitchWeapon", "ForceWeapon" }.Select(name => HarmonyLib.AccessTools.Method(typeof(GunControl), name));
+
         [HarmonyLib.HarmonyPostfix]
         private static void Postfix(GunControl __instance)
         {
