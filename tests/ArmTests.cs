@@ -25,7 +25,7 @@ public class ArmTests
         Assert.StartsWith("hook model: Hook/HookModel,", Line(session, "hook model"));
     }
 
-    private static List<MethodBase> Patched(Session session) =>
+    private static List<MethodBase> Patched() =>
         new[] { typeof(FistControl).GetMethod("ResetFists"), typeof(GunControl).GetMethod("UpdateWeaponList"), typeof(GunControl).GetMethod("SwitchWeapon"), typeof(GunControl).GetMethod("ForceWeapon") }
             .Where(m => Harmony.GetPatchInfo(m)?.Owners.Contains(Guid) == true).ToList<MethodBase>();
 
@@ -35,13 +35,13 @@ public class ArmTests
         using (Session session = new Session(Bundle))
         {
             Assert.True(PluginConfigurator.All.ContainsKey(Guid));
-            Assert.Equal(4, Patched(session).Count);
+            Assert.Equal(4, Patched().Count);
         }
         using (Session session = new Session(""))
         {
             Assert.Contains("[Error  :Umamusume Playermodels] Could not load the asset bundle 'umaplayermodels' next to the plugin.", session.Log);
             Assert.Empty(PluginConfigurator.All);
-            Assert.Empty(Patched(session));
+            Assert.Empty(Patched());
             session.Game.Handle("fists");
             AssertOriginals(session);
         }
