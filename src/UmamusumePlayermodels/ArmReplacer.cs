@@ -37,9 +37,12 @@ namespace UmamusumePlayermodels
         internal readonly List<Renderer> hidden = new List<Renderer>();
         internal HookArm hookArm;
         internal GameObject hookModel;
+        internal LineRenderer inspectLr;
+        internal float inspectWidth;
 
         private void OnDestroy()
         {
+            if ((UnityEngine.Object)inspectLr != (UnityEngine.Object)null) inspectLr.widthMultiplier = inspectWidth;
             foreach (Renderer renderer in hidden)
                 if ((UnityEngine.Object)renderer != (UnityEngine.Object)null) renderer.enabled = true;
             if ((UnityEngine.Object)hookArm != (UnityEngine.Object)null) hookArm.hookModel = hookModel;
@@ -99,7 +102,10 @@ namespace UmamusumePlayermodels
             // own model is swapped only when the arm replacement took place.
             if ((UnityEngine.Object)hook != (UnityEngine.Object)null && ReplaceFist(hook.transform, arm, Green, hook.hookModel))
             {
-                // A zero width hides the inspect line renderer without disabling it.
+                // A zero width hides the inspect line renderer without disabling it; the arm's
+                // ArmSwap keeps the width it had, so it can be restored on destroy.
+                ArmSwap swap = hook.GetComponentInChildren<ArmPlayer>(true).GetComponent<ArmSwap>();
+                if ((UnityEngine.Object)swap.inspectLr == (UnityEngine.Object)null) { swap.inspectLr = hook.inspectLr; swap.inspectWidth = hook.inspectLr.widthMultiplier; }
                 hook.inspectLr.widthMultiplier = 0f;
                 ReplaceHook(hook);
             }
