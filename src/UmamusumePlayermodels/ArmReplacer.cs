@@ -105,7 +105,11 @@ namespace UmamusumePlayermodels
                 // A zero width hides the inspect line renderer without disabling it; the arm's
                 // ArmSwap keeps the width it had, so it can be restored on destroy.
                 ArmSwap swap = hook.GetComponentInChildren<ArmPlayer>(true).GetComponent<ArmSwap>();
-                if ((UnityEngine.Object)swap.inspectLr == (UnityEngine.Object)null) { swap.inspectLr = hook.inspectLr; swap.inspectWidth = hook.inspectLr.widthMultiplier; }
+                if ((UnityEngine.Object)swap.inspectLr == (UnityEngine.Object)null)
+                {
+                    swap.inspectLr = hook.inspectLr;
+                    swap.inspectWidth = hook.inspectLr.widthMultiplier;
+                }
                 hook.inspectLr.widthMultiplier = 0f;
                 ReplaceHook(hook);
             }
