@@ -42,10 +42,10 @@ namespace UmamusumePlayermodels
 
         private void OnDestroy()
         {
-            if ((UnityEngine.Object)inspectLr != (UnityEngine.Object)null) inspectLr.widthMultiplier = inspectWidth;
+            if (inspectLr != null) inspectLr.widthMultiplier = inspectWidth;
             foreach (Renderer renderer in hidden)
-                if ((UnityEngine.Object)renderer != (UnityEngine.Object)null) renderer.enabled = true;
-            if ((UnityEngine.Object)hookArm != (UnityEngine.Object)null) hookArm.hookModel = hookModel;
+                if (renderer != null) renderer.enabled = true;
+            if (hookArm != null) hookArm.hookModel = hookModel;
         }
     }
 
@@ -86,12 +86,12 @@ namespace UmamusumePlayermodels
         internal static void ApplyFists(FistControl fists)
         {
             // The fists may not exist yet, for example when a refresh happens outside a level.
-            if ((UnityEngine.Object)fists == (UnityEngine.Object)null) return;
+            if (fists == null) return;
             GameObject arm = UmamusumePlayermodelsPlugin.Model(Current, LeftArm);
             for (int index = 0; index < fists.spawnedArms.Count; index++)
             {
                 GameObject fist = fists.spawnedArms[index];
-                if ((UnityEngine.Object)fist == (UnityEngine.Object)null) continue;
+                if (fist == null) continue;
                 // Only the blue and red arms are replaced; any other arm number is left as it is.
                 int hand = fists.spawnedArmNums[index];
                 if (hand == BlueArm) ReplaceFist(fist.transform, arm, Blue, null);
@@ -100,12 +100,12 @@ namespace UmamusumePlayermodels
             HookArm hook = MonoSingleton<HookArm>.Instance;
             // The hook arm is matched with the green bones and keeps its hook model visible. Its
             // own model is swapped only when the arm replacement took place.
-            if ((UnityEngine.Object)hook != (UnityEngine.Object)null && ReplaceFist(hook.transform, arm, Green, hook.hookModel))
+            if (hook != null && ReplaceFist(hook.transform, arm, Green, hook.hookModel))
             {
                 // A zero width hides the inspect line renderer without disabling it; the arm's
                 // ArmSwap keeps the width it had, so it can be restored on destroy.
                 ArmSwap swap = hook.GetComponentInChildren<ArmPlayer>(true).GetComponent<ArmSwap>();
-                if ((UnityEngine.Object)swap.inspectLr == (UnityEngine.Object)null)
+                if (swap.inspectLr == null)
                 {
                     swap.inspectLr = hook.inspectLr;
                     swap.inspectWidth = hook.inspectLr.widthMultiplier;
@@ -120,7 +120,7 @@ namespace UmamusumePlayermodels
             // Nothing to do without a grapple model, or when the hook is already replaced.
             GameObject grapple = UmamusumePlayermodelsPlugin.Model(Current, Hook);
             // An ArmSwap on the current hook model means it is already our spawned copy.
-            if ((UnityEngine.Object)grapple == (UnityEngine.Object)null || (UnityEngine.Object)hook.hookModel.GetComponent<ArmSwap>() != (UnityEngine.Object)null)
+            if (grapple == null || hook.hookModel.GetComponent<ArmSwap>() != null)
                 return;
             Renderer original = hook.hookModel.GetComponent<Renderer>();
             GameObject model = UnityEngine.Object.Instantiate(grapple, hook.hook, false);
@@ -138,13 +138,13 @@ namespace UmamusumePlayermodels
 
         internal static void ApplyGuns(GunControl guns)
         {
-            if ((UnityEngine.Object)guns == (UnityEngine.Object)null) return;
+            if (guns == null) return;
             GameObject arm = UmamusumePlayermodelsPlugin.Model(Current, RightArm);
             foreach (SkinnedMeshRenderer renderer in guns.GetComponentsInChildren<SkinnedMeshRenderer>(true))
             {
                 // Disabled renderers are skipped, which also skips the originals that an earlier
                 // replacement has already hidden.
-                if (!renderer.enabled || (UnityEngine.Object)renderer.sharedMesh == (UnityEngine.Object)null) continue;
+                if (!renderer.enabled || renderer.sharedMesh == null) continue;
                 if (renderer.sharedMesh.name != GunArmMesh || !HasBones(renderer, Gun)) continue;
                 Attach(renderer, arm);
             }
@@ -153,21 +153,21 @@ namespace UmamusumePlayermodels
         private static bool ReplaceFist(Transform arm, GameObject prefab, string[] bones, GameObject keep)
         {
             // Already replaced for this character.
-            if ((UnityEngine.Object)arm.GetComponentInChildren<ArmPlayer>(true) != (UnityEngine.Object)null) return true;
+            if (arm.GetComponentInChildren<ArmPlayer>(true) != null) return true;
             foreach (SkinnedMeshRenderer skinned in arm.GetComponentsInChildren<SkinnedMeshRenderer>(true))
             {
                 if (!skinned.enabled || !HasBones(skinned, bones)) continue;
                 ArmSwap swap = Attach(skinned, prefab);
                 // A null result (no model, an existing wrapper, or no matching clips) leaves all
                 // originals visible.
-                if ((UnityEngine.Object)swap == (UnityEngine.Object)null) return false;
+                if (swap == null) return false;
                 // Every other visible mesh under the arm is hidden as well, except the replacement
                 // and the kept hook model, and each one is recorded so it can be restored.
                 foreach (Renderer renderer in arm.GetComponentsInChildren<Renderer>(true))
                 {
                     if (!renderer.enabled || !(renderer is SkinnedMeshRenderer || renderer is MeshRenderer)) continue;
                     if (renderer.transform.IsChildOf(swap.transform)) continue;
-                    if ((UnityEngine.Object)keep != (UnityEngine.Object)null && renderer.transform.IsChildOf(keep.transform)) continue; // The hook model.
+                    if (keep != null && renderer.transform.IsChildOf(keep.transform)) continue; // The hook model.
                     renderer.enabled = false;
                     swap.hidden.Add(renderer);
                 }
@@ -179,18 +179,18 @@ namespace UmamusumePlayermodels
         // Put the character's own meshes onto the character's own skeleton, wherever the original was.
         private static ArmSwap Attach(SkinnedMeshRenderer original, GameObject prefab)
         {
-            if ((UnityEngine.Object)prefab == (UnityEngine.Object)null) return null;
+            if (prefab == null) return null;
             Transform parent = original.transform.parent;
             // An existing wrapper under the same parent means this spot is already replaced; the
             // check stops duplicates when the game's patches fire repeatedly.
-            if ((UnityEngine.Object)parent.Find(WrapperName) != (UnityEngine.Object)null) return null;
+            if (parent.Find(WrapperName) != null) return null;
             Animator animator = null;
             // The search walks up the hierarchy to the nearest Animator that has a controller,
             // since that is what animates the original bones.
-            for (Transform t = original.transform; (UnityEngine.Object)t != (UnityEngine.Object)null && (UnityEngine.Object)animator == (UnityEngine.Object)null; t = t.parent)
+            for (Transform t = original.transform; t != null && animator == null; t = t.parent)
             {
                 Animator a = t.GetComponent<Animator>();
-                if ((UnityEngine.Object)a != (UnityEngine.Object)null && (UnityEngine.Object)a.runtimeAnimatorController != (UnityEngine.Object)null) animator = a;
+                if (a != null && a.runtimeAnimatorController != null) animator = a;
             }
             string controller = Controller(animator);
             if (controller == null) return null;
@@ -207,13 +207,13 @@ namespace UmamusumePlayermodels
             swap.AddComponent<ArmPlayer>().Setup(animator, controller);
             // Bones named under the springs object get jiggle.
             Transform springs = swap.transform.Find(SpringsName);
-            if ((UnityEngine.Object)springs != (UnityEngine.Object)null)
+            if (springs != null)
             {
                 HashSet<string> bones = new HashSet<string>();
                 foreach (Transform marker in springs) bones.Add(marker.name);
                 List<Transform> roots = new List<Transform>();
                 foreach (Transform child in swap.GetComponentsInChildren<Transform>(true))
-                    if (bones.Contains(child.name) && (UnityEngine.Object)child.parent != (UnityEngine.Object)springs) roots.Add(child);
+                    if (bones.Contains(child.name) && child.parent != springs) roots.Add(child);
                 swap.AddComponent<ArmSpring>().Setup(roots);
             }
             ArmSwap marker2 = swap.AddComponent<ArmSwap>();
@@ -226,10 +226,10 @@ namespace UmamusumePlayermodels
         // bundled clips match, which leaves the original to play.
         private static string Controller(Animator animator)
         {
-            if ((UnityEngine.Object)animator == (UnityEngine.Object)null) return null;
+            if (animator == null) return null;
             RuntimeAnimatorController controller = animator.runtimeAnimatorController;
             foreach (AnimationClip clip in controller.animationClips)
-                if ((UnityEngine.Object)UmamusumePlayermodelsPlugin.Clip(controller.name, clip.name) != (UnityEngine.Object)null) return controller.name;
+                if (UmamusumePlayermodelsPlugin.Clip(controller.name, clip.name) != null) return controller.name;
             return null;
         }
 
@@ -239,7 +239,7 @@ namespace UmamusumePlayermodels
             // Direct children of the skinned bones count too.
             foreach (Transform bone in renderer.bones)
             {
-                if ((UnityEngine.Object)bone == (UnityEngine.Object)null) continue;
+                if (bone == null) continue;
                 bones.Add(bone.name);
                 // Some rigs leave finger bases unskinned, so they show up only as children of
                 // skinned bones.

@@ -30,7 +30,7 @@ namespace UmamusumePlayermodels
             foreach (Transform root in roots)
             {
                 float length = 0f;
-                for (Transform t = root; (UnityEngine.Object)t != (UnityEngine.Object)null; t = t.childCount > 0 ? t.GetChild(0) : null)
+                for (Transform t = root; t != null; t = t.childCount > 0 ? t.GetChild(0) : null)
                 {
                     // Length is the distance to the first child; the last bone in a chain reuses
                     // its parent's length.

@@ -30,7 +30,7 @@ namespace UmamusumePlayermodels
             Log = this.Logger;
             // The bundle is loaded from the plugin's own folder.
             bundle = AssetBundle.LoadFromFile(System.IO.Path.Combine(System.IO.Path.GetDirectoryName(this.Info.Location), BundleFile));
-            if ((UnityEngine.Object)bundle == (UnityEngine.Object)null)
+            if (bundle == null)
             {
                 Log.LogError("Could not load the asset bundle 'umaplayermodels' next to the plugin.");
                 // Without the bundle nothing is patched, since Model and Clip would fail on a null
