@@ -216,10 +216,10 @@ namespace UmamusumePlayermodels
                     if (bones.Contains(child.name) && child.parent != springs) roots.Add(child);
                 swap.AddComponent<ArmSpring>().Setup(roots);
             }
-            ArmSwap marker2 = swap.AddComponent<ArmSwap>();
+            ArmSwap armSwap = swap.AddComponent<ArmSwap>();
             original.enabled = false;
-            marker2.hidden.Add(original);
-            return marker2;
+            armSwap.hidden.Add(original);
+            return armSwap;
         }
 
         // The controller name doubles as the clip name prefix in the bundle; null if none of the

@@ -90,11 +90,11 @@ namespace UmamusumePlayermodels {
                 next = head + (Collide(next) - head).normalized * length;
                 j.previous = j.tail;
                 j.tail = next;
-                Vector3 rest3 = transform.TransformDirection(rest - head);
+                Vector3 restWorld = transform.TransformDirection(rest - head);
                 Vector3 world = transform.TransformDirection(next - head);
                 // The rotation is applied on the world side, so both directions are converted to
                 // world space.
-                j.bone.rotation = Quaternion.FromToRotation(rest3, world) * j.bone.rotation;
+                j.bone.rotation = Quaternion.FromToRotation(restWorld, world) * j.bone.rotation;
             }
             started = true;
         }
