@@ -85,8 +85,7 @@ namespace UmamusumePlayermodels
             }
             foreach (UmaBundle.FaceShape row in UmaBundle.Faces)
             {
-                Dictionary<string, List<int>> hit = byName;
-                if (!hit.TryGetValue(row.shape, out List<int> indices)) continue;
+                if (!byName.TryGetValue(row.shape, out List<int> indices)) continue;
                 if (!states.TryGetValue(row.state, out List<Shape> shapes))
                     states[row.state] = shapes = new List<Shape>();
                 foreach (int index in indices)
