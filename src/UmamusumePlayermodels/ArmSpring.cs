@@ -19,7 +19,7 @@ namespace UmamusumePlayermodels
         private const float Stiffness = 0.15f;
         private const float Drag = 0.2f;
         private const float Gravity = 0.008f;
-        private const float MaxSwing = 0.43633232f; // 25 degrees.
+        private const float MaxSwing = 25f * Mathf.Deg2Rad;
         private const float FrameRate = 60f;        // Steps are scaled to this frame rate.
 
         private readonly List<Joint> joints = new List<Joint>();
