@@ -86,10 +86,10 @@ public class CameraVisuals : BaseUnityPlugin
             if (!terminalDisable)
             {
                 player.transform.Find("ScavengerModel/metarig/CameraContainer/MainCamera/HUDHelmetPosition").localPosition 
-                    = new Vector3(0.01f, -0.05f, -0.05f);
+                    = defaultCameraLocalPosition;
                 // The player is returned to full size while at the terminal, with the helmet
                 // offset at its scale-1 value.
-                player.transform.localScale = new Vector3(1f,1f,1f);
+                player.transform.localScale = defaultModelScale;
                 terminalDisable = true;
             }
             return;
