@@ -1,5 +1,5 @@
 // The host's part of the example: what BepInEx and the two games do around the plugins. It builds
-// the few scene objects the jobs touch, starts the plugins with the chainloader, and turns one
+// the few scene objects the plugins touch, starts the plugins with the chainloader, and turns one
 // event line into the games' own calls.
 using System;
 using System.IO;
